@@ -75,7 +75,7 @@ public static class DonmaIzleyici
                 // process exits is never written.
                 Log.Uyari("Donma",
                     $"Arayüz {suren} ms boyunca cevap vermedi",
-                    ayrinti: null,
+                    istisna: null,
                     new { sure_ms = suren, form, ne_zaman = DateTimeOffset.Now.AddMilliseconds(-(simdi - donmaBaslangic)).ToString("yyyy-MM-ddTHH:mm:ss.fffzzz") });
             }
         }

@@ -38,7 +38,7 @@ public static class AyarlarSifreService
             // the marker for the next attempt.
             if (File.Exists(DosyaYolu)) File.Delete(DosyaYolu);
             File.Delete(kaynak);
-            Log.Uyari("AyarlarSifre", "Ayarlar şifresi sıfırlama dosyasıyla sıfırlandı", detay: new { Kullanici = Environment.UserName, Makine = Environment.MachineName });
+            Log.Uyari("AyarlarSifre", "Ayarlar şifresi sıfırlama dosyasıyla sıfırlandı", ek: new { Kullanici = Environment.UserName, Makine = Environment.MachineName });
             return true;
         }
         catch (Exception ex)
@@ -58,7 +58,7 @@ public static class AyarlarSifreService
             // written with other settings still verify.
             var tuz = Convert.FromBase64String(kayit.Tuz);
             var ozet = Convert.FromBase64String(kayit.Ozet);
-            var hesaplanan = Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(sifre), tuz, kayit.Tekrar, HashAlgorithmName.SHA256, ozet.Length);
+            var hesaplanan = new Rfc2898DeriveBytes(Encoding.UTF8.GetBytes(sifre), tuz, kayit.Tekrar, HashAlgorithmName.SHA256).GetBytes(ozet.Length);
             // Constant-time comparison so timing does not reveal how many leading bytes matched.
             return CryptographicOperations.FixedTimeEquals(hesaplanan, ozet);
         }
@@ -79,7 +79,7 @@ public static class AyarlarSifreService
 
         // 16 random bytes per call, so the same password saved twice yields different digests.
         var tuz = RandomNumberGenerator.GetBytes(TuzUzunluk);
-        var ozet = Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(sifre), tuz, Tekrar, HashAlgorithmName.SHA256, OzetUzunluk);
+        var ozet = new Rfc2898DeriveBytes(Encoding.UTF8.GetBytes(sifre), tuz, Tekrar, HashAlgorithmName.SHA256).GetBytes(OzetUzunluk);
         var kayit = new Kayit { Tekrar = Tekrar, Tuz = Convert.ToBase64String(tuz), Ozet = Convert.ToBase64String(ozet) };
 
         Directory.CreateDirectory(JsonKlasoru.Klasor);
@@ -102,7 +102,7 @@ public static class AyarlarSifreService
             // lets the user set a new password.
             if (kayit is null || kayit.Tekrar <= 0 || kayit.Tuz.Length == 0 || kayit.Ozet.Length == 0)
             {
-                Log.Uyari("AyarlarSifre", "Şifre dosyası eksik/bozuk; yeni şifre istenecek", detay: new { Dosya = DosyaYolu });
+                Log.Uyari("AyarlarSifre", "Şifre dosyası eksik/bozuk; yeni şifre istenecek", ek: new { Dosya = DosyaYolu });
                 return null;
             }
             return kayit;

@@ -28,7 +28,7 @@ public static class GuncellemeService
             3 => YoneticiDurumu.OnayIle,        // TokenElevationTypeLimited
             _ => new WindowsPrincipal(kimlik).IsInRole(WindowsBuiltInRole.Administrator)
                 ? YoneticiDurumu.Yukseltilmis
-                : YoneticiDurumu.Yonetici,
+                : YoneticiDurumu.Yetkisiz,
         };
     }
 
@@ -94,8 +94,8 @@ public static class GuncellemeService
         {
             cevap.EnsureSuccessStatusCode();
             var toplam = cevap.Content.Headers.ContentLength;
-            await using var kaynak = await cevap.Content.ReadAsStreamAsync(iptal);
-            await using var dosya = File.Create(hedef);
+            using var kaynak = await cevap.Content.ReadAsStreamAsync(iptal);
+            using var dosya = File.Create(hedef);
 
             var tampon = new byte[1024 * 80];
             var inen = 0L;
@@ -109,7 +109,7 @@ public static class GuncellemeService
         }
 
         string ozet;
-        await using (var akis = File.OpenRead(hedef))
+        using (var akis = File.OpenRead(hedef))
             ozet = Convert.ToHexString(await SHA256.HashDataAsync(akis, iptal));
         if (!ozet.Equals(s.Sha256.Trim(), StringComparison.OrdinalIgnoreCase))
         {

@@ -86,7 +86,7 @@ public sealed class LokasyonTalepService : ILokasyonTalepService
 
 	public LokasyonTalepService(ISqlConnectionFactory fabrika) => _fabrika = fabrika;
 
-	public Task<(List<LokasyonTalepOzet> Talepler, List<LokasyonTalepSatir> Satirlar)> YukleAsync(
+	public Task<(List<LokasyonTalepOzet> Ozetler, List<LokasyonTalepSatir> Satirlar)> YukleAsync(
 		DateTime baslangic, DateTime bitis, long? istenenYer, long? personel)
 	{
 		return Task.Run(() =>

@@ -46,7 +46,7 @@ public sealed class TeraziService : IDisposable
         _port.DataReceived += VeriGeldi;
         _port.ErrorReceived += (_, e) => Log.Uyari("Terazi", "Seri port hata bildirdi", null, e.EventType.ToString());
         _port.Open();
-        Log.Bilgi("Terazi", "Terazi portu açıldı", _ayar.SeriPort, _ayar.BaudRate, _ayar.Marka, _ayar.Model);
+        Log.Bilgi("Terazi", "Terazi portu açıldı", new { _ayar.SeriPort, _ayar.BaudRate, _ayar.Marka, _ayar.Model });
     }
 
     private readonly StringBuilder _tampon = new();

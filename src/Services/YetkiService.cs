@@ -120,7 +120,7 @@ public static class YetkiService
         foreach (var per in a.Personel.OrderBy(x => x.Key, StringComparer.Ordinal))
             foreach (var kv in per.Value.OrderBy(x => x.Key, StringComparer.Ordinal))
                 s.Append("P|").Append(per.Key).Append('|').Append(kv.Key).Append('=').Append(kv.Value).Append('\n');
-        return Convert.ToHexString(HMACSHA256.HashData(MuhurAnahtari, Encoding.UTF8.GetBytes(s.ToString())));
+        return Convert.ToHexString(new HMACSHA256(MuhurAnahtari).ComputeHash(Encoding.UTF8.GetBytes(s.ToString())));
     }
 
     public static Task<List<PersonelOzet>> AktifPersonelAsync()
