@@ -422,7 +422,7 @@ public partial class SevkForm : XtraForm
         if (_gonderiliyor || SeciliSatir() is not { } s)
         { Uyar("Önce listeden bir satır seçin."); return; }
         // Tartımı olan, tartılan ve sayılan satır ayrı yetkiyle değiştirilir.
-        var islem = s.Tartimlar.Count > 0 ? YetkiIslemi.SevkTartimliSatir : s.Tartili ? YetkiIslemi.SevkMiktarDegistir : YetkiIslemi.SevkHareketliMiktarDegistir;
+        var islem = s.Tartimlar.Count > 0 ? YetkiIslemi.TartilanMiktarDegistir : s.Tartili ? YetkiIslemi.ElleMiktarKg : YetkiIslemi.ElleMiktarAdet;
         if (!Yetki.Iste(this, islem, $"{s.Urun}: {Sayi.Yaz(s.Miktar, 3)} {s.Birim}"))
             return;
         using var f = new SayiGirisForm("Miktar", Baslik(s) + "\r\nGönderilecek " + s.Birim + "?", s.Miktar, s.Tartili);

@@ -911,9 +911,9 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
         if (_uretiliyor || SeciliSatir() is not { } satir) return;
         // The permission kind depends on whether the row is weighed and whether a scale is
         // configured. Weighed rows without a scale use a separate permission.
-        var yetki = satir.Tartili ? (TeraziAcik ? YetkiIslemi.TartiliSatirMiktarTerazili : YetkiIslemi.TartiliSatirMiktarElle) : YetkiIslemi.AdetliSatirMiktar;
+        var yetki = satir.Tartili ? (TeraziAcik ? YetkiIslemi.TartilanMiktarDegistir : YetkiIslemi.ElleMiktarKg) : YetkiIslemi.ElleMiktarAdet;
         if (!Yetki.Iste(this, yetki, $"{satir.Urun}: {(satir.Tartili ? Sayi.Kg(satir.Miktar) : Sayi.Yaz(satir.Miktar, 3))} {satir.Birim}")) return;
-        using var giris = new SayiGirisForm("Miktar", satir.Urun + "\r\nYeni miktar (" + satir.Birim + ")", varsayilan: satir.Miktar);
+        using var giris = new SayiGirisForm("Miktar", satir.Urun + "\r\nYeni miktar (" + satir.Birim + ")", baslangic: satir.Miktar);
         if (giris.ShowDialog(this) != DialogResult.OK) return;
         Log.Bilgi("UretimeBasla", "Satır miktarı elle değiştirildi", new { satir.Id, satir.Urun, satir.Miktar, Yeni = giris.Deger, satir.Tartili, personel = AppState.Kullanici?.Cari });
         satir.Miktar = giris.Deger;
@@ -1206,7 +1206,7 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
         var liste = string.Join(Environment.NewLine, eksikler.Select(e => $"• {e.Ad} ({e.Lokasyon}): gereken {MiktarYaz(e.Gereken)} {e.Birim}, stok {MiktarYaz(e.Stok)} — eksik {MiktarYaz(e.Eksik)}"));
         Log.Uyari("UretimeBasla", "Yetersiz hammadde ile üretim istendi", null, new { Eksikler = eksikler.Select(e => new { e.StokId, e.Ad, e.Lokasyon, e.Gereken, e.Stok }), Personel = AppState.Kullanici?.Cari });
         // Herkesin yapabildiği işlemde yalnız onay sorulur, aksi halde yetkili onayı istenir.
-        var devam = YetkiService.Seviye(AppState.Kullanici?.Cari ?? 0, YetkiIslemi.YetersizHammadde) == YetkiSeviye.HerkesApar
+        var devam = YetkiService.Seviye(AppState.Kullanici?.Cari ?? 0, YetkiIslemi.YetersizHammadde) == YetkiSeviyesi.Serbest
             ? Mesaj.Sor(this, "Hammadde stoğu yetmiyor:\r\n" + liste + "\r\n\r\nYine de üretilsin mi? (Stok eksiye düşer.)", "Yetersiz hammadde")
             : Yetki.Iste(this, YetkiIslemi.YetersizHammadde, "Hammadde stoğu yetmiyor:\r\n" + liste);
         Durum(devam ? "" : "Üretim yapılmadı: hammadde stoğu yetersiz.", devam ? BilgiYazi : HataYazi);
