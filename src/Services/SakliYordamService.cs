@@ -83,7 +83,7 @@ public static partial class SakliYordamService
     /// Bir reçete satırının üretim fişi (FIS_TURU 24): başlık, girdi/çıktı satırları (fire ve birim
     /// çarpanıyla, son alış fiyatından maliyet), üretilen satır (lotlu, reçete biriminde) ve
     /// AsamaKaydi ise tamamlanmış üretim süreci. Açıklama (satır ve plan işaretleri) olduğu gibi
-    /// yazılır. Fiş no = seri + fiş id, lot = "L" + fiş id.
+    /// yazılır. Fiş no = seri + BELGE_SERI'deki sıradaki numara (URT-000004), lot = L + yyMMdd-numara.
     /// </summary>
     public const string UretimFisiOlusturMetni = """
         CREATE PROCEDURE dbo.WF_URETIM_FISI_OLUSTUR
@@ -102,7 +102,7 @@ public static partial class SakliYordamService
         BEGIN
             SET XACT_ABORT ON;
             DECLARE @Mamul BIGINT, @Birim BIGINT, @Baz DECIMAL(18, 8), @Tarih DATETIME;
-            DECLARE @FisId BIGINT, @SurecId BIGINT, @BelgeNo NVARCHAR(50), @Lot NVARCHAR(50), @Maliyet DECIMAL(18, 4);
+            DECLARE @FisId BIGINT, @SurecId BIGINT, @No BIGINT, @BelgeNo NVARCHAR(50), @Lot NVARCHAR(50), @Maliyet DECIMAL(18, 4);
 
             SELECT @Mamul = STOK, @Birim = STOK_BIRIM, @Baz = ISNULL(NULLIF(MIKTAR, 0), 1)
             FROM RECETE WHERE ID = @ReceteId AND ISNULL(AKTIF, 1) = 1;
@@ -115,14 +115,24 @@ public static partial class SakliYordamService
             INSERT INTO FIS (FIS_TURU, FIS_TARIHI, LOKASYON, CARI_PERSONEL, CARI, PROJE, KASA, KOD_PC, ACIKLAMA, GENELTOPLAM, AKTIF)
             VALUES (24, @Tarih, @Lokasyon, @Kullanici, @VarsayilanCari, @VarsayilanProje, @KasaAd, @KodPc, @Aciklama, 0, 1);
             SET @FisId = SCOPE_IDENTITY();
-            SET @BelgeNo = @Seri + CAST(@FisId AS NVARCHAR(20));
-            SET @Lot = N'L' + CAST(@FisId AS NVARCHAR(20));
+
+            -- Belge numarası serinin sıradaki numarası; seri yoksa 1'den başlar.
+            UPDATE BELGE_SERI SET SON_NO = SON_NO + 1 WHERE SERI = @Seri;
+            SELECT @No = SON_NO FROM BELGE_SERI WHERE SERI = @Seri;
+            IF @No IS NULL
+            BEGIN
+                SET @No = 1;
+                INSERT INTO BELGE_SERI (SERI, SON_NO) VALUES (@Seri, @No);
+            END
+            SET @BelgeNo = @Seri + RIGHT(N'000000' + CAST(@No AS NVARCHAR(20)), 6);
+            SET @Lot = N'L' + RIGHT(CAST(YEAR(@Tarih) * 10000 + MONTH(@Tarih) * 100 + DAY(@Tarih) AS NVARCHAR(8)), 6) + N'-' + CAST(@No AS NVARCHAR(20));
 
             -- Girdiler stoktan çıkar, çıktı satırları (RECETE_GIRDI_CIKTI = 2) girer; birimi stokta tanımlı olmayan satır fişe girmez.
-            INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR, URETILENMI, FATRALANDIRILMIS_IRSALIYEMI)
+            INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, FIYAT, TUTAR, URETILENMI, FATRALANDIRILMIS_IRSALIYEMI)
             SELECT @FisId, G.STOK, G.STOK_BIRIM, @Lokasyon, G.MIKTAR,
                    CASE WHEN G.YON = 2 THEN G.TEMEL ELSE 0 END,
                    CASE WHEN G.YON = 2 THEN 0 ELSE G.TEMEL END,
+                   G.FIYAT,
                    CASE WHEN G.YON = 2 THEN 0 ELSE G.TEMEL * G.FIYAT END,
                    0, 0
             FROM (SELECT D.STOK, D.STOK_BIRIM, ISNULL(D.RECETE_GIRDI_CIKTI, 1) AS YON,
@@ -136,8 +146,8 @@ public static partial class SakliYordamService
 
             SELECT @Maliyet = ISNULL(SUM(TUTAR), 0) FROM FIS_DETAY WHERE FIS = @FisId;
 
-            INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR, URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
-            VALUES (@FisId, @Mamul, @Birim, @Lokasyon, @UretimMiktari, @UretimMiktari, 0, @Maliyet, 1, @Lot, 0);
+            INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, FIYAT, TUTAR, URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
+            VALUES (@FisId, @Mamul, @Birim, @Lokasyon, @UretimMiktari, @UretimMiktari, 0, @Maliyet / @UretimMiktari, @Maliyet, 1, @Lot, 0);
 
             UPDATE FIS SET BELGENO = @BelgeNo, GENELTOPLAM = @Maliyet WHERE ID = @FisId;
 

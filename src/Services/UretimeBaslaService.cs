@@ -33,7 +33,7 @@ public static class UretimeBaslaService
         """;
 
     private const string BarkodSorgusu = """
-        SELECT B.STOK AS StokId, ISNULL(B.DARA, 0) AS DaraGram, B.BARKOD AS Barkod
+        SELECT B.STOK AS StokId, ISNULL(B.DARA_GRAM, 0) AS DaraGram, B.BARKOD AS Barkod
         FROM STOK_BARKOD B
         JOIN STOK S ON S.ID = B.STOK
         WHERE ISNULL(S.AKTIF, 1) = 1 AND ISNULL(B.BARKOD, '') <> ''
