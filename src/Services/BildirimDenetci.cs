@@ -117,7 +117,7 @@ public static class BildirimDenetci
                 Log.Bilgi("Bildirim", "Lokasyona sevk geldi",
                     new { Sevk = s.Id, s.BelgeNo, s.Gonderen, s.KalemSayisi, s.Personel });
                 var pers = s.Personel.Length == 0 ? "" : $" ({s.Personel})";
-                SevkBildirimForm.Goster(BildirimTuru.Sevk,
+                SevkBildirimForm.Goster(BildirimTuru.GelenSevk,
                     $"{s.Gonderen}{pers} {s.BelgeNo} sevkini gönderdi ({s.KalemSayisi} kalem)");
             }
             foreach (var teslim in teslimler)

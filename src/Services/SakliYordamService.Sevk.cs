@@ -1,0 +1,96 @@
+namespace WelbeVan.Services;
+
+/// <summary>Sevk fişini kesen ve şubenin teslim almasını yazan iki saklı yordamın metni.</summary>
+public static partial class SakliYordamService
+{
+    /// <summary>
+    /// Kaynaktan şubeye sevk fişi (FIS_TURU 13): satırlar satır biriminde (MIKTAR_FIS) ve taban
+    /// birimde (MIKTAR_CIKIS) lotlarıyla; talep satırları FIS_DETAY_BELGE_DETAY'a taban birimde
+    /// bağlanır. Tutar, ürünün son üretim fişindeki birim maliyettir. Açıklamada [kod] olan
+    /// fiş varsa yenisi yazılmaz; o fiş Tekrar=1 ile döner.
+    /// </summary>
+    internal const string SevkFisiOlusturMetni = """
+        CREATE OR ALTER PROCEDURE dbo.WF_SEVK_FISI_OLUSTUR
+            @Kaynak BIGINT,
+            @Sube BIGINT,
+            @Personel BIGINT,
+            @Seri NVARCHAR(20),
+            @Aciklama NVARCHAR(1000),
+            @Kod NVARCHAR(50),
+            @Satirlar NVARCHAR(MAX)
+        AS
+        BEGIN
+            DECLARE @FisId BIGINT;
+            DECLARE @Sira INT;
+            DECLARE @Tekrar BIT;
+            SET @Tekrar = 0;
+            BEGIN TRAN;
+            SELECT @FisId = MAX(ID) FROM FIS WHERE FIS_TURU = 13 AND CHARINDEX(N'[' + @Kod + N']', ACIKLAMA) > 0;
+            IF @FisId IS NOT NULL
+            BEGIN
+                SET @Tekrar = 1;
+            END
+            ELSE
+            BEGIN
+                SELECT @Sira = COUNT(*) + 1 FROM FIS WHERE FIS_TURU = 13 AND BELGENO LIKE @Seri + N'%';
+                INSERT INTO FIS (FIS_TURU, FIS_TARIHI, BELGENO, LOKASYON, KARSI_LOKASYON, CARI_PERSONEL, ACIKLAMA, GENELTOPLAM, AKTIF)
+                VALUES (13, GETDATE(), @Seri + RIGHT(N'000000' + CAST(@Sira AS NVARCHAR(20)), 6), @Kaynak, @Sube, @Personel, @Aciklama, 0, 1);
+                SET @FisId = SCOPE_IDENTITY();
+                INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR,
+                                       URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
+                SELECT @FisId, J.StokId, J.BirimId, @Kaynak, J.Miktar, 0, J.Miktar * J.Carpan,
+                       J.Miktar * J.Carpan * ISNULL((SELECT TOP 1 U.TUTAR / NULLIF(U.MIKTAR_GIRIS, 0)
+                                                     FROM FIS_DETAY U JOIN FIS UF ON UF.ID = U.FIS
+                                                     WHERE UF.FIS_TURU = 24 AND U.URETILENMI = 1 AND U.STOK = J.StokId
+                                                     ORDER BY U.ID DESC), 0),
+                       0, J.Lot, 0
+                FROM OPENJSON(@Satirlar) WITH (StokId BIGINT '$.StokId', BirimId BIGINT '$.BirimId', Miktar DECIMAL(18,4) '$.Miktar',
+                                              Carpan DECIMAL(18,6) '$.Carpan', Lot NVARCHAR(50) '$.Lot', TalepDetayId BIGINT '$.TalepDetayId') J;
+                INSERT INTO FIS_DETAY_BELGE_DETAY (FIS, BELGE_DETAY, MIKTAR_FIS)
+                SELECT @FisId, J.TalepDetayId, J.Miktar * J.Carpan
+                FROM OPENJSON(@Satirlar) WITH (Miktar DECIMAL(18,4) '$.Miktar', Carpan DECIMAL(18,6) '$.Carpan',
+                                              TalepDetayId BIGINT '$.TalepDetayId') J
+                WHERE J.TalepDetayId > 0;
+                UPDATE FIS SET GENELTOPLAM = (SELECT ISNULL(SUM(D.TUTAR), 0) FROM FIS_DETAY D WHERE D.FIS = @FisId) WHERE ID = @FisId;
+            END
+            COMMIT;
+            SELECT F.ID AS FisId, F.BELGENO AS BelgeNo, ISNULL(F.GENELTOPLAM, 0) AS Toplam, @Tekrar AS Tekrar FROM FIS F WHERE F.ID = @FisId;
+        END
+        """;
+
+    /// <summary>
+    /// Şube sevki teslim alır: şubeye depo giriş fişi (FIS_TURU 14) satırları taban birimde
+    /// MIKTAR_GIRIS olarak, ve ONAYLANAN_LOKASYON_FISLERI kaydı. Daha önce onaylanmışsa o giriş
+    /// fişi döner. Sonuç giriş fişinin belge numarasıdır.
+    /// </summary>
+    internal const string SevkOnaylaMetni = """
+        CREATE OR ALTER PROCEDURE dbo.WF_SEVK_ONAYLA
+            @FisId BIGINT,
+            @Personel BIGINT
+        AS
+        BEGIN
+            DECLARE @GirisId BIGINT;
+            DECLARE @Sube BIGINT;
+            BEGIN TRAN;
+            SELECT @GirisId = MAX(FIS_GIRIS) FROM ONAYLANAN_LOKASYON_FISLERI WHERE FIS_CIKIS = @FisId;
+            IF @GirisId IS NULL
+            BEGIN
+                SELECT @Sube = KARSI_LOKASYON FROM FIS WHERE ID = @FisId AND FIS_TURU = 13;
+                IF @Sube IS NULL
+                BEGIN
+                    THROW 50001, N'Sevk fişi bulunamadı.', 1;
+                END
+                INSERT INTO FIS (FIS_TURU, FIS_TARIHI, BELGENO, LOKASYON, KARSI_LOKASYON, CARI_PERSONEL, GENELTOPLAM, AKTIF)
+                SELECT 14, GETDATE(), BELGENO, KARSI_LOKASYON, LOKASYON, @Personel, GENELTOPLAM, 1 FROM FIS WHERE ID = @FisId;
+                SET @GirisId = SCOPE_IDENTITY();
+                INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR,
+                                       URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
+                SELECT @GirisId, STOK, STOK_BIRIM, @Sube, MIKTAR_FIS, MIKTAR_CIKIS, 0, TUTAR, 0, PARTINO, 0
+                FROM FIS_DETAY WHERE FIS = @FisId;
+                INSERT INTO ONAYLANAN_LOKASYON_FISLERI (FIS_CIKIS, FIS_GIRIS) VALUES (@FisId, @GirisId);
+            END
+            COMMIT;
+            SELECT BELGENO AS BelgeNo FROM FIS WHERE ID = @GirisId;
+        END
+        """;
+}
