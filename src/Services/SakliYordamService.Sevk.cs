@@ -6,11 +6,11 @@ public static partial class SakliYordamService
     /// <summary>
     /// Kaynaktan şubeye sevk fişi (FIS_TURU 13): satırlar satır biriminde (MIKTAR_FIS) ve taban
     /// birimde (MIKTAR_CIKIS) lotlarıyla; talep satırları FIS_DETAY_BELGE_DETAY'a taban birimde
-    /// bağlanır. Tutar, ürünün son üretim fişindeki birim maliyettir. Açıklamada [kod] olan
+    /// bağlanır. Belge no = seri + BELGE_SERI'deki sıradaki numara. Tutar, ürünün son üretim fişindeki birim maliyettir. Açıklamada [kod] olan
     /// fiş varsa yenisi yazılmaz; o fiş Tekrar=1 ile döner.
     /// </summary>
     internal const string SevkFisiOlusturMetni = """
-        CREATE OR ALTER PROCEDURE dbo.WF_SEVK_FISI_OLUSTUR
+        CREATE PROCEDURE dbo.WF_SEVK_FISI_OLUSTUR
             @Kaynak BIGINT,
             @Sube BIGINT,
             @Personel BIGINT,
@@ -21,7 +21,7 @@ public static partial class SakliYordamService
         AS
         BEGIN
             DECLARE @FisId BIGINT;
-            DECLARE @Sira INT;
+            DECLARE @No BIGINT;
             DECLARE @Tekrar BIT;
             SET @Tekrar = 0;
             BEGIN TRAN;
@@ -32,9 +32,15 @@ public static partial class SakliYordamService
             END
             ELSE
             BEGIN
-                SELECT @Sira = COUNT(*) + 1 FROM FIS WHERE FIS_TURU = 13 AND BELGENO LIKE @Seri + N'%';
+                UPDATE BELGE_SERI SET SON_NO = SON_NO + 1 WHERE SERI = @Seri;
+                SELECT @No = SON_NO FROM BELGE_SERI WHERE SERI = @Seri;
+                IF @No IS NULL
+                BEGIN
+                    SET @No = 1;
+                    INSERT INTO BELGE_SERI (SERI, SON_NO) VALUES (@Seri, @No);
+                END
                 INSERT INTO FIS (FIS_TURU, FIS_TARIHI, BELGENO, LOKASYON, KARSI_LOKASYON, CARI_PERSONEL, ACIKLAMA, GENELTOPLAM, AKTIF)
-                VALUES (13, GETDATE(), @Seri + RIGHT(N'000000' + CAST(@Sira AS NVARCHAR(20)), 6), @Kaynak, @Sube, @Personel, @Aciklama, 0, 1);
+                VALUES (13, GETDATE(), @Seri + RIGHT(N'000000' + CAST(@No AS NVARCHAR(20)), 6), @Kaynak, @Sube, @Personel, @Aciklama, 0, 1);
                 SET @FisId = SCOPE_IDENTITY();
                 INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR,
                                        URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
@@ -64,7 +70,7 @@ public static partial class SakliYordamService
     /// fişi döner. Sonuç giriş fişinin belge numarasıdır.
     /// </summary>
     internal const string SevkOnaylaMetni = """
-        CREATE OR ALTER PROCEDURE dbo.WF_SEVK_ONAYLA
+        CREATE PROCEDURE dbo.WF_SEVK_ONAYLA
             @FisId BIGINT,
             @Personel BIGINT
         AS
