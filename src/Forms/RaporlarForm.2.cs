@@ -35,7 +35,7 @@ public partial class RaporlarForm : XtraForm
             if (sayfa == tabBenim)
                 veri = await _servis.FislerAsync(bas, bit, lokasyon, Personel);
             else if (sayfa == tabFisler)
-                veri = await _servis.FislerAsync(bas, bit, lokasyon);
+                veri = await _servis.FislerAsync(bas, bit, lokasyon, null);
             else if (sayfa == tabPlan)
                 veri = await _servis.PlanAsync(bas, bit, lokasyon);
             else if (sayfa == tabSiparis)
@@ -144,8 +144,8 @@ public partial class RaporlarForm : XtraForm
             if (e.RowHandle < 0 || gvSiparis.GetRow(e.RowHandle) is not RaporSiparis s) return;
             // A late row is red whatever its remaining days. KalanGun of 1 or less turns orange,
             // and a null KalanGun never matches.
-            if (s.Gecikti) Bandla(e, KirmiziZemin, Color.Firebrick);
-            else if (s.KalanGun is <= 1) Bandla(e, TuruncuZemin, Color.DarkOrange);
+            if (s.Gecikti) SatirRenginiAyarla(e, KirmiziZemin, Color.Firebrick);
+            else if (s.KalanGun is <= 1) SatirRenginiAyarla(e, TuruncuZemin, Color.DarkOrange);
         };
         gvSiparis.RowCellStyle += (_, e) =>
         {
@@ -167,8 +167,8 @@ public partial class RaporlarForm : XtraForm
             // Planlanan > 0 keeps zero-plan rows from turning green just because 0 >= 0. The red
             // band needs nothing produced and a date before today, so today's unstarted plans stay
             // uncoloured.
-            if (p.Uretilen >= p.Planlanan && p.Planlanan > 0) Bandla(e, YesilZemin, Color.DarkGreen);
-            else if (p.Uretilen <= 0 && p.Tarih < DateTime.Today) Bandla(e, KirmiziZemin, Color.Firebrick);
+            if (p.Uretilen >= p.Planlanan && p.Planlanan > 0) SatirRenginiAyarla(e, YesilZemin, Color.DarkGreen);
+            else if (p.Uretilen <= 0 && p.Tarih < DateTime.Today) SatirRenginiAyarla(e, KirmiziZemin, Color.Firebrick);
         };
 
         // STOK: tükenmiş → kırmızı; kritik (min altında / bitmeye 3 günden az kala) → turuncu.
@@ -177,8 +177,8 @@ public partial class RaporlarForm : XtraForm
             if (e.RowHandle < 0 || gvStok.GetRow(e.RowHandle) is not HammaddeOzet h) return;
             // Out-of-stock rows are checked before Kritik, because Kritik is also true for them
             // and they would otherwise get orange instead of red.
-            if (h.Stok <= 0) Bandla(e, KirmiziZemin, Color.Firebrick);
-            else if (Kritik(h)) Bandla(e, TuruncuZemin, Color.DarkOrange);
+            if (h.Stok <= 0) SatirRenginiAyarla(e, KirmiziZemin, Color.Firebrick);
+            else if (Kritik(h)) SatirRenginiAyarla(e, TuruncuZemin, Color.DarkOrange);
         };
 
         // ŞUBE TESLİM: 8 saat ve üstü bekleme → kırmızı; teslim alınmamış ya da 4 saat ve üstü → turuncu.
@@ -187,8 +187,8 @@ public partial class RaporlarForm : XtraForm
             if (e.RowHandle < 0 || gvTeslim.GetRow(e.RowHandle) is not RaporTeslim t) return;
             // The 8-hour test comes first so long waits stay red. A row not yet received, or
             // waiting 4 to 7.99 hours, falls through to orange.
-            if (t.BeklemeSaat >= 8) Bandla(e, KirmiziZemin, Color.Firebrick);
-            else if (t.Teslim is null || t.BeklemeSaat >= 4) Bandla(e, TuruncuZemin, Color.DarkOrange);
+            if (t.BeklemeSaat >= 8) SatirRenginiAyarla(e, KirmiziZemin, Color.Firebrick);
+            else if (t.Teslim is null || t.BeklemeSaat >= 4) SatirRenginiAyarla(e, TuruncuZemin, Color.DarkOrange);
         };
 
         // ŞUBE TALEPLERİ: hiç gönderilmemiş → kırmızı; kısmen karşılanmış → turuncu; tam → yeşil.
@@ -197,9 +197,9 @@ public partial class RaporlarForm : XtraForm
             if (e.RowHandle < 0 || gvTalepK.GetRow(e.RowHandle) is not RaporTalep t) return;
             // Order matters. Nothing sent is red even when Eksik is also positive. Only rows with
             // something sent and no shortfall reach green.
-            if (t.Gonderilen <= 0) Bandla(e, KirmiziZemin, Color.Firebrick);
-            else if (t.Eksik > 0) Bandla(e, TuruncuZemin, Color.DarkOrange);
-            else Bandla(e, YesilZemin, Color.DarkGreen);
+            if (t.Gonderilen <= 0) SatirRenginiAyarla(e, KirmiziZemin, Color.Firebrick);
+            else if (t.Eksik > 0) SatirRenginiAyarla(e, TuruncuZemin, Color.DarkOrange);
+            else SatirRenginiAyarla(e, YesilZemin, Color.DarkGreen);
         };
 
         // ONAY KAYITLARI: yasak → kırmızı; iptal → soluk; kendi kendine onay → turuncu.
@@ -209,9 +209,9 @@ public partial class RaporlarForm : XtraForm
             // Only the literal results "Yasak" and "İptal" are matched. A cancelled row only greys
             // its text, and a self-approval is flagged orange only when it is neither forbidden
             // nor cancelled.
-            if (o.Sonuc == "Yasak") Bandla(e, KirmiziZemin, Color.Firebrick);
+            if (o.Sonuc == "Yasak") SatirRenginiAyarla(e, KirmiziZemin, Color.Firebrick);
             else if (o.Sonuc == "İptal") e.Appearance.ForeColor = Color.Gray;
-            else if (o.KendiOnayi) Bandla(e, TuruncuZemin, Color.DarkOrange);
+            else if (o.KendiOnayi) SatirRenginiAyarla(e, TuruncuZemin, Color.DarkOrange);
         };
 
         // ŞUBE SEVKİYAT: sevk edildiği halde henüz teslim alınmamış (yolda) miktar → turuncu.
