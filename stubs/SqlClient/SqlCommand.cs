@@ -5,6 +5,7 @@
 using System.Collections.Concurrent;
 using System.Data;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace Microsoft.Data.SqlClient;
@@ -12,6 +13,7 @@ namespace Microsoft.Data.SqlClient;
 public sealed class SqlCommand : DbCommand
 {
     private static readonly ConcurrentDictionary<string, string> Ceviriler = new();
+    private static readonly Regex IlkKelime = new(@"^(?:\s+|--[^\n]*|/\*.*?\*/)*(\w+)", RegexOptions.Singleline);
 
     private readonly NpgsqlCommand _ic = new();
     private SqlConnection? _baglanti;
@@ -59,14 +61,17 @@ public sealed class SqlCommand : DbCommand
         {
             if (CommandType == CommandType.StoredProcedure)
                 return YordamCagir(_metin.Trim(), null);
-            var jetonlar = TSqlCeviri.Jetonla(_metin);
-            var anlamli = jetonlar.Where(x => x.Anlamli).Take(6).ToList();
-            if (anlamli.Count > 1 && (anlamli[0].Is("EXEC") || anlamli[0].Is("EXECUTE")))
-                return YordamCagir(null, jetonlar);
-            if (anlamli.Count > 2 && anlamli[0].Is("DROP") && (anlamli[1].Is("PROC") || anlamli[1].Is("PROCEDURE")))
-                return Kaldir(jetonlar.Where(x => x.Anlamli).ToList());
-            if (anlamli.Count > 2 && (anlamli[0].Is("CREATE") || anlamli[0].Is("ALTER")) && YordamCeviri.Cevir(_metin) is { } yordam)
-                return Tanimla(yordam);
+            if (IlkKelime.Match(_metin).Groups[1].Value.ToUpperInvariant() is "EXEC" or "EXECUTE" or "DROP" or "CREATE" or "ALTER")
+            {
+                var jetonlar = TSqlCeviri.Jetonla(_metin);
+                var anlamli = jetonlar.Where(x => x.Anlamli).ToList();
+                if (anlamli.Count > 1 && (anlamli[0].Is("EXEC") || anlamli[0].Is("EXECUTE")))
+                    return YordamCagir(null, jetonlar);
+                if (anlamli.Count > 2 && anlamli[0].Is("DROP") && (anlamli[1].Is("PROC") || anlamli[1].Is("PROCEDURE")))
+                    return Kaldir(anlamli);
+                if (YordamCeviri.Cevir(_metin) is { } yordam)
+                    return Tanimla(yordam);
+            }
             _ic.CommandText = BosParametreler(Ceviriler.GetOrAdd(_metin, m => TSqlCeviri.Cevir(m)));
             return _ic.ExecuteReader(behavior);
         }

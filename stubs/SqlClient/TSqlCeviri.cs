@@ -192,6 +192,12 @@ internal sealed class TSqlCeviri
         ["millisecond"] = "millisecond", ["ms"] = "millisecond",
     };
 
+    private static readonly Dictionary<string, string> Bicimler = new()
+    {
+        ["23"] = "YYYY-MM-DD", ["102"] = "YYYY.MM.DD", ["104"] = "DD.MM.YYYY", ["108"] = "HH24:MI:SS", ["112"] = "YYYYMMDD",
+        ["12"] = "YYMMDD", ["120"] = "YYYY-MM-DD HH24:MI:SS", ["121"] = "YYYY-MM-DD HH24:MI:SS.MS",
+    };
+
     /// <summary>DATEADD/DATEDIFF/DATEPART'ın ilk bağımsız değişkeni metne; YEAR/MONTH/DAY → datepart;
     /// IIF → CASE; CONVERT → CAST.</summary>
     private void Fonksiyonlar()
@@ -222,11 +228,28 @@ internal sealed class TSqlCeviri
                 }
                 case "CONVERT":
                 {
+                    // Metne çevirirken tarih biçimi (112 → yyyymmdd …) to_char ile uygulanır.
                     var a = Bol(_j, ac + 1, Kapanis(ac));
-                    Degistir(i, Kapanis(ac) + 1, [Jeton.Ham("CAST("), .. Dilim(a[1].Bas, a[1].Son), Jeton.Ham(" AS "),
-                        .. Dilim(a[0].Bas, a[0].Son), Jeton.Ham(")")]);
+                    var bicim = a.Count > 2 && Bicimler.TryGetValue(string.Concat(Dilim(a[2].Bas, a[2].Son).Select(x => x.Metin)).Trim(), out var b)
+                        && _j[Ileri(a[0].Bas - 1)].Buyuk.Contains("CHAR") ? b : null;
+                    Degistir(i, Kapanis(ac) + 1, [Jeton.Ham(bicim == null ? "CAST(" : "CAST(to_char("), .. Dilim(a[1].Bas, a[1].Son),
+                        Jeton.Ham(bicim == null ? " AS " : $", '{bicim}') AS "), .. Dilim(a[0].Bas, a[0].Son), Jeton.Ham(")")]);
                     break;
                 }
+                case "FORMAT":
+                {
+                    var a = Bol(_j, ac + 1, Kapanis(ac));
+                    int m = Ileri(a[1].Bas - 1);
+                    if (_j[m].Tur != JTur.Metin || _j[m].Metin.IndexOfAny(['0', '#']) >= 0) break;
+                    var bicim = _j[m].Metin.Replace("yyyy", "YYYY").Replace("yy", "YY").Replace("dd", "DD").Replace("HH", "HH24")
+                        .Replace("hh", "HH12").Replace("mm", "MI").Replace("ss", "SS").Replace("fff", "MS");
+                    Degistir(i, Kapanis(ac) + 1, [Jeton.Ham("to_char("), .. Dilim(a[0].Bas, a[0].Son), Jeton.Ham(", "),
+                        new Jeton(JTur.Metin, bicim), Jeton.Ham(")")]);
+                    break;
+                }
+                case "ERROR_MESSAGE":
+                    Degistir(i, Kapanis(ac) + 1, [Jeton.Ham("SQLERRM")]);
+                    break;
             }
         }
     }
@@ -392,7 +415,8 @@ internal sealed class TSqlCeviri
                 var karsilik = t.Metin.ToUpperInvariant() switch
                 {
                     "@@VERSION" => "version()", "@@DATEFIRST" => "7", "@@IDENTITY" => "lastval()",
-                    "@@TRANCOUNT" => "1", "@@ERROR" => "0", "@@SPID" => "pg_backend_pid()", _ => null,
+                    "@@TRANCOUNT" => "1", "@@ERROR" => "0", "@@SPID" => "pg_backend_pid()",
+                    "@@ROWCOUNT" when _yordam => "satir_sayisi_", _ => null,
                 };
                 if (karsilik != null) _j[i] = Jeton.Ham(karsilik);
                 continue;

@@ -23,7 +23,10 @@ internal sealed class YordamCeviri
     private readonly StringBuilder _bildirim = new();
     private int _imlec;
 
-    private YordamCeviri(List<Jeton> j) { _j = j; }
+    // @@ROWCOUNT: her veri deyiminden sonra satir_sayisi_ güncellenir.
+    private const string SatirSayisi = "GET DIAGNOSTICS satir_sayisi_ = ROW_COUNT;\n";
+
+    private YordamCeviri(List<Jeton> j) { _j = j; _bildirim.Append("satir_sayisi_ integer;\n"); }
 
     private int Ileri(int i) => TSqlCeviri.Ileri(_j, i);
     private bool Is(int i, string k) => i < _j.Count && _j[i].Is(k);
@@ -230,7 +233,7 @@ internal sealed class YordamCeviri
                     }
                     l.Add(Jeton.Ham(" INTO " + string.Join(", ", hedefler) + " "));
                     l.AddRange(_j.GetRange(from, e - from));
-                    sonuc = Ifade(l) + ";\n";
+                    sonuc = Ifade(l) + ";\n" + SatirSayisi;
                 }
                 else
                 {
@@ -244,7 +247,7 @@ internal sealed class YordamCeviri
             case "INSERT" or "UPDATE" or "DELETE" or "MERGE" or "WITH":
             {
                 e = DeyimSonu(n, t.Buyuk);
-                var sonuc = Ifade(_p, e) + ";\n";
+                var sonuc = Ifade(_p, e) + ";\n" + SatirSayisi;
                 Gec(e);
                 return sonuc;
             }

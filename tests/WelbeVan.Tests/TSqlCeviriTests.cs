@@ -41,14 +41,21 @@ public class TSqlCeviriTests
         AS
         BEGIN
             SET NOCOUNT ON;
-            DECLARE @Adet INT = 0, @SonId BIGINT;
+            DECLARE @Adet INT = 0, @SonId BIGINT, @Kod NVARCHAR(20) = N'T' + CONVERT(VARCHAR(8), GETDATE(), 112);
             IF @Kullanici IS NULL OR @Kullanici <= 0
                 THROW 50001, N'Kullanıcı yok', 1;
-            BEGIN TRAN;
-            INSERT INTO SEQUNCES_DEGISIKLIK (TABLO, SEQUNCES, ISLEM, KULLANICI, TARIH)
-            SELECT @Tablo, J.StokId, J.Islem, @Kullanici, GETDATE()
-            FROM OPENJSON(@Satirlar) WITH (StokId BIGINT '$.StokId', Islem INT '$.Islem') AS J;
-            SET @SonId = SCOPE_IDENTITY();
+            BEGIN TRY
+                BEGIN TRAN;
+                INSERT INTO SEQUNCES_DEGISIKLIK (TABLO, SEQUNCES, ISLEM, KULLANICI, TARIH)
+                SELECT @Tablo, J.StokId, J.Islem, @Kullanici, GETDATE()
+                FROM OPENJSON(@Satirlar) WITH (StokId BIGINT '$.StokId', Islem INT '$.Islem') AS J;
+                IF @@ROWCOUNT = 0 THROW 50002, N'Satır yok', 1;
+                SET @SonId = SCOPE_IDENTITY();
+            END TRY
+            BEGIN CATCH
+                IF @@TRANCOUNT > 0 ROLLBACK;
+                THROW;
+            END CATCH
             SELECT @Adet = COUNT(*) FROM SEQUNCES_DEGISIKLIK WHERE TABLO = @Tablo;
             IF @Adet > 1
             BEGIN
@@ -57,7 +64,7 @@ public class TSqlCeviriTests
             ELSE
                 SET @Adet = -1;
             COMMIT;
-            SELECT @SonId AS SonId, @Adet AS Adet;
+            SELECT @SonId AS SonId, @Adet AS Adet, @Kod AS Kod;
         END
         """;
 
@@ -69,14 +76,15 @@ public class TSqlCeviriTests
         try
         {
             baglanti.Execute(Yordam);
-            var sonuc = baglanti.QuerySingle<(long SonId, int Adet)>("dbo.WF_TEST_KAYIT",
+            var sonuc = baglanti.QuerySingle<(long SonId, int Adet, string Kod)>("dbo.WF_TEST_KAYIT",
                 new { Kullanici = 10L, Satirlar = """[{"StokId":100,"Islem":1},{"StokId":101,"Islem":1}]""" },
                 commandType: CommandType.StoredProcedure);
-            Assert.Equal(2, sonuc.Adet);
+            Assert.Equal((2, "T" + DateTime.Today.ToString("yyyyMMdd")), (sonuc.Adet, sonuc.Kod));
             Assert.Equal(9, baglanti.ExecuteScalar<int>("SELECT ISLEM FROM SEQUNCES_DEGISIKLIK WHERE ID = @Id", new { Id = sonuc.SonId }));
 
             var hata = Assert.Throws<SqlException>(() => baglanti.Execute("EXEC dbo.WF_TEST_KAYIT @Kullanici = 0, @Satirlar = N'[]'"));
             Assert.Equal((50001, "Kullanıcı yok"), (hata.Number, hata.Message));
+            Assert.Equal(50002, Assert.Throws<SqlException>(() => baglanti.Execute("EXEC dbo.WF_TEST_KAYIT 10, N'[]'")).Number);
             Assert.Equal(2714, Assert.Throws<SqlException>(() => baglanti.Execute(Yordam)).Number);
 
             Assert.Equal(Yordam, baglanti.ExecuteScalar<string>("SELECT OBJECT_DEFINITION(OBJECT_ID(N'dbo.WF_TEST_KAYIT'))"));
