@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using WelbeVan.Data;
 using WelbeVan.Models;
 using WelbeVan.Services;
@@ -13,6 +14,21 @@ public static class TestDb
     public static string ConfigYolu { get; } = Bul();
     public static AppConfig Config { get; } = new ConfigService(ConfigYolu).Yukle();
     public static ISqlConnectionFactory Fabrika { get; } = new SqlConnectionFactory(Config);
+
+    /// <summary>
+    /// Veritabanlarını demo verisiyle baştan kurar (stubs/sqlserver/start); başka testlerin yazdıkları
+    /// ve kurdukları yordamlar silinir.
+    /// </summary>
+    public static void DemoyuYukle()
+    {
+        var bilgi = new ProcessStartInfo("bash", $"\"{Path.Combine(Path.GetDirectoryName(ConfigYolu)!, "start")}\"")
+            { UseShellExecute = false, RedirectStandardOutput = true };
+        using var surec = Process.Start(bilgi)!;
+        surec.StandardOutput.ReadToEnd();
+        surec.WaitForExit();
+        if (surec.ExitCode != 0) throw new InvalidOperationException("stubs/sqlserver/start başarısız.");
+        Microsoft.Data.SqlClient.SqlConnection.ClearAllPools();
+    }
 
     private static string Bul()
     {

@@ -6,6 +6,9 @@ namespace WelbeVan.Tests;
 /// <summary>Her okuma işi, SQL Server stand-in'indeki demo verisiyle (stubs/sqlserver/demo.sql).</summary>
 public class VeritabaniOkumaTests
 {
+    // Başka testlerin kestiği fişler beklenen değerleri bozmasın.
+    static VeritabaniOkumaTests() => TestDb.DemoyuYukle();
+
     private static readonly DateTime Bugun = DateTime.Today;
     private static string Lot(int gun, int sira) => $"L{Bugun.AddDays(gun):yyMMdd}-{sira}";
 
