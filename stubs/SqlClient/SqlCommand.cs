@@ -122,12 +122,12 @@ public sealed class SqlCommand : DbCommand
 
     private static string Ad(string ad) => ad.Replace("[", "").Replace("]", "").Split('.').Last().Trim();
 
-    private T Islemde<T>(Func<T> is_)
+    private T Islemde<T>(Func<T> yap)
     {
         var kendi = _baglanti!.Islem is null ? Baglanti.BeginTransaction() : null;
         try
         {
-            var sonuc = is_();
+            var sonuc = yap();
             kendi?.Commit();
             return sonuc;
         }
@@ -141,9 +141,9 @@ public sealed class SqlCommand : DbCommand
 
     private DbDataReader Tanimla(Yordam y) => Islemde(() =>
     {
-        var var_ = Tek("SELECT count(*) FROM sys.yordamlar WHERE anahtar = @ad", y.Ad) is long s && s > 0;
-        if (y.Yeni && var_) throw new SqlException($"There is already an object named '{y.Ad}' in the database.", 2714);
-        if (y.Degisiklik && !var_) throw new SqlException($"Invalid object name '{y.Ad}'.", 208);
+        var mevcut = Tek("SELECT count(*) FROM sys.yordamlar WHERE anahtar = @ad", y.Ad) is long s && s > 0;
+        if (y.Yeni && mevcut) throw new SqlException($"There is already an object named '{y.Ad}' in the database.", 2714);
+        if (y.Degisiklik && !mevcut) throw new SqlException($"Invalid object name '{y.Ad}'.", 208);
         Calistir($"DROP FUNCTION IF EXISTS {y.Fonksiyon}");
         Calistir(y.Sql);
         Calistir("""
@@ -158,8 +158,8 @@ public sealed class SqlCommand : DbCommand
     {
         bool varsa = anlamli[2].Is("IF") && anlamli[3].Is("EXISTS");
         var ad = Ad(string.Concat(anlamli.Skip(varsa ? 4 : 2).TakeWhile(x => !x.Isr(";")).Select(x => x.Metin)));
-        var var_ = Tek("SELECT count(*) FROM sys.yordamlar WHERE anahtar = @ad", ad) is long s && s > 0;
-        if (!var_ && !varsa) throw new SqlException($"Cannot drop the procedure '{ad}', because it does not exist or you do not have permission.", 3701);
+        var mevcut = Tek("SELECT count(*) FROM sys.yordamlar WHERE anahtar = @ad", ad) is long s && s > 0;
+        if (!mevcut && !varsa) throw new SqlException($"Cannot drop the procedure '{ad}', because it does not exist or you do not have permission.", 3701);
         Calistir($"DROP FUNCTION IF EXISTS {ad.ToLowerInvariant()}");
         Calistir("DELETE FROM sys.yordamlar WHERE anahtar = @anahtar", ("anahtar", ad.ToLowerInvariant()));
         return Bos();
