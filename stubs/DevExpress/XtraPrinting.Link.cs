@@ -12,7 +12,7 @@ namespace DevExpress.XtraPrinting
 {
     public enum BrickAlignment { None, Near, Center, Far }
 
-    /// <summary>Sol, orta ve sağ metin; "[Page #]" ve "[Pages #]" sayfa numarasıyla dolar.</summary>
+    /// <summary>Sol, orta ve sağ metin; "[Page #]", "[Pages #]" ve "[Page # of Pages #]" sayfa numarasıyla dolar.</summary>
     public partial class PageArea
     {
         public PageArea(string[] content, DXFont font, BrickAlignment lineAlignment) { Content = content; Font = font; LineAlignment = lineAlignment; }
@@ -111,7 +111,7 @@ namespace DevExpress.XtraPrinting
                 var hizalar = new[] { StringAlignment.Near, StringAlignment.Center, StringAlignment.Far };
                 for (int i = 0; i < a.Content.Length && i < 3; i++)
                 {
-                    var metin = a.Content[i].Replace("[Page #]", no.ToString()).Replace("[Pages #]", adet.ToString());
+                    var metin = a.Content[i].Replace("[Page # of Pages #]", $"{no} / {adet}").Replace("[Page #]", no.ToString()).Replace("[Pages #]", adet.ToString());
                     using var bicim = new StringFormat { Alignment = hizalar[i] };
                     gr.DrawString(metin, a.Font.Font, Brushes.Black, new RectangleF(Kenar, ust, w - 2 * Kenar, 30), bicim);
                 }
