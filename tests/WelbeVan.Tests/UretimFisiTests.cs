@@ -84,6 +84,8 @@ public class UretimFisiTests
         Assert.False(tuketim.ContainsKey("H005")); // birimi stokta tanımsız satır fişe girmez
         Assert.Equal(1m, (await new HammaddeService(f).ListeAsync(k.Lokasyon)).Single(h => h.Kod == "H001").Stok);
         Assert.Equal(fis.BelgeNo, Assert.Single(await new UretimSurecService(f).SureclerAsync(bugun, bugun, k.Lokasyon, null)).FisNo);
+        var ozet = Assert.Single(await new UretimFisiService(f).FislerAsync(bugun, bugun, k.Lokasyon));
+        Assert.Equal((fis.BelgeNo, 51m, false), (ozet.BelgeNo, ozet.Maliyet, ozet.ErpdenMi)); // Üretim12 fişi: satır işaretinden
 
         await Assert.ThrowsAnyAsync<Exception>(() => UretimeBaslaService.FisOlusturAsync(f, new UretimFisiIstegi
             { ReceteId = 199, Lokasyon = k.Lokasyon, UretimMiktari = 1, Seri = "TST-" })); // pasif reçete
