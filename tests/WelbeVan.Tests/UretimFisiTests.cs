@@ -92,6 +92,16 @@ public class UretimFisiTests
     }
 
     [Fact]
+    public async Task Uretime_basla_barkod_ve_hizli_tus_listeleri_okunur()
+    {
+        var f = TestDb.Fabrika;
+        var barkod = (await UretimeBaslaService.BarkodlariGetirAsync(f)).Single(b => b.Barkod == "2710001");
+        Assert.Equal((100L, 150m), (barkod.StokId, barkod.DaraGram));
+        Assert.Equal(1L, (await HizliTusService.ReceteleriGetirAsync(f)).Single(r => r.ReceteId == 200).GrupId);
+        Assert.Contains(await HizliTusService.GruplariGetirAsync(f), g => g.Id == 3 && g.Ad == "Hammaddeler");
+    }
+
+    [Fact]
     public async Task Eksikler_fire_ve_carpanla_toplanir_yeten_dusulur()
     {
         using var k = new Kurulum();
