@@ -6,8 +6,9 @@ public static partial class SakliYordamService
     /// <summary>
     /// Kaynaktan şubeye sevk fişi (FIS_TURU 13): satırlar satır biriminde (MIKTAR_FIS) ve taban
     /// birimde (MIKTAR_CIKIS) lotlarıyla; talep satırları FIS_DETAY_BELGE_DETAY'a taban birimde
-    /// bağlanır. Belge no = seri + BELGE_SERI'deki sıradaki numara. Tutar, ürünün son üretim fişindeki birim maliyettir. Açıklamada [kod] olan
-    /// fiş varsa yenisi yazılmaz; o fiş Tekrar=1 ile döner.
+    /// bağlanır. Belge no = seri + BELGE_SERI'deki sıradaki numara. Fiyat, ürünün taban birim satış
+    /// fiyatıdır; Tutar KDV hariç, GENELTOPLAM KDV dahil. Açıklamada [kod] olan fiş varsa yenisi
+    /// yazılmaz; o fiş Tekrar=1 ile döner.
     /// </summary>
     internal const string SevkFisiOlusturMetni = """
         CREATE PROCEDURE dbo.WF_SEVK_FISI_OLUSTUR
@@ -42,22 +43,20 @@ public static partial class SakliYordamService
                 INSERT INTO FIS (FIS_TURU, FIS_TARIHI, BELGENO, LOKASYON, KARSI_LOKASYON, CARI_PERSONEL, ACIKLAMA, GENELTOPLAM, AKTIF)
                 VALUES (13, GETDATE(), @Seri + RIGHT(N'000000' + CAST(@No AS NVARCHAR(20)), 6), @Kaynak, @Sube, @Personel, @Aciklama, 0, 1);
                 SET @FisId = SCOPE_IDENTITY();
-                INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR,
+                INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, FIYAT, KDV_ORANI, TUTAR,
                                        URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
-                SELECT @FisId, J.StokId, J.BirimId, @Kaynak, J.Miktar, 0, J.Miktar * J.Carpan,
-                       J.Miktar * J.Carpan * ISNULL((SELECT TOP 1 U.TUTAR / NULLIF(U.MIKTAR_GIRIS, 0)
-                                                     FROM FIS_DETAY U JOIN FIS UF ON UF.ID = U.FIS
-                                                     WHERE UF.FIS_TURU = 24 AND U.URETILENMI = 1 AND U.STOK = J.StokId
-                                                     ORDER BY U.ID DESC), 0),
-                       0, J.Lot, 0
+                SELECT @FisId, J.StokId, J.BirimId, @Kaynak, J.Miktar, 0, J.Miktar * J.Carpan, ISNULL(S.SATIS_FIYATI, 0) * J.Carpan,
+                       S.KDV_ORANI, J.Miktar * J.Carpan * ISNULL(S.SATIS_FIYATI, 0), 0, J.Lot, 0
                 FROM OPENJSON(@Satirlar) WITH (StokId BIGINT '$.StokId', BirimId BIGINT '$.BirimId', Miktar DECIMAL(18,4) '$.Miktar',
-                                              Carpan DECIMAL(18,6) '$.Carpan', Lot NVARCHAR(50) '$.Lot', TalepDetayId BIGINT '$.TalepDetayId') J;
+                                              Carpan DECIMAL(18,6) '$.Carpan', Lot NVARCHAR(50) '$.Lot') J
+                LEFT JOIN STOK S ON S.ID = J.StokId;
                 INSERT INTO FIS_DETAY_BELGE_DETAY (FIS, BELGE_DETAY, MIKTAR_FIS)
                 SELECT @FisId, J.TalepDetayId, J.Miktar * J.Carpan
                 FROM OPENJSON(@Satirlar) WITH (Miktar DECIMAL(18,4) '$.Miktar', Carpan DECIMAL(18,6) '$.Carpan',
                                               TalepDetayId BIGINT '$.TalepDetayId') J
                 WHERE J.TalepDetayId > 0;
-                UPDATE FIS SET GENELTOPLAM = (SELECT ISNULL(SUM(D.TUTAR), 0) FROM FIS_DETAY D WHERE D.FIS = @FisId) WHERE ID = @FisId;
+                UPDATE FIS SET GENELTOPLAM = (SELECT ISNULL(SUM(D.TUTAR * (1 + ISNULL(D.KDV_ORANI, 0) / 100)), 0) FROM FIS_DETAY D WHERE D.FIS = @FisId)
+                WHERE ID = @FisId;
             END
             COMMIT;
             SELECT F.ID AS FisId, F.BELGENO AS BelgeNo, ISNULL(F.GENELTOPLAM, 0) AS Toplam, @Tekrar AS Tekrar FROM FIS F WHERE F.ID = @FisId;
@@ -65,7 +64,7 @@ public static partial class SakliYordamService
         """;
 
     /// <summary>
-    /// Şube sevki teslim alır: şubeye depo giriş fişi (FIS_TURU 14) satırları taban birimde
+    /// Şube sevki teslim alır: şubeye depo giriş fişi (FIS_TURU 14, seri DG-) satırları taban birimde
     /// MIKTAR_GIRIS olarak, ve ONAYLANAN_LOKASYON_FISLERI kaydı. Daha önce onaylanmışsa o giriş
     /// fişi döner. Sonuç giriş fişinin belge numarasıdır.
     /// </summary>
@@ -77,6 +76,7 @@ public static partial class SakliYordamService
         BEGIN
             DECLARE @GirisId BIGINT;
             DECLARE @Sube BIGINT;
+            DECLARE @No BIGINT;
             BEGIN TRAN;
             SELECT @GirisId = MAX(FIS_GIRIS) FROM ONAYLANAN_LOKASYON_FISLERI WHERE FIS_CIKIS = @FisId;
             IF @GirisId IS NULL
@@ -86,12 +86,21 @@ public static partial class SakliYordamService
                 BEGIN
                     THROW 50001, N'Sevk fişi bulunamadı.', 1;
                 END
+                UPDATE BELGE_SERI SET SON_NO = SON_NO + 1 WHERE SERI = N'DG-';
+                SELECT @No = SON_NO FROM BELGE_SERI WHERE SERI = N'DG-';
+                IF @No IS NULL
+                BEGIN
+                    SET @No = 1;
+                    INSERT INTO BELGE_SERI (SERI, SON_NO) VALUES (N'DG-', @No);
+                END
                 INSERT INTO FIS (FIS_TURU, FIS_TARIHI, BELGENO, LOKASYON, KARSI_LOKASYON, CARI_PERSONEL, GENELTOPLAM, AKTIF)
-                SELECT 14, GETDATE(), BELGENO, KARSI_LOKASYON, LOKASYON, @Personel, GENELTOPLAM, 1 FROM FIS WHERE ID = @FisId;
+                SELECT 14, GETDATE(), N'DG-' + RIGHT(N'000000' + CAST(@No AS NVARCHAR(20)), 6), KARSI_LOKASYON, LOKASYON, @Personel,
+                       GENELTOPLAM, 1
+                FROM FIS WHERE ID = @FisId;
                 SET @GirisId = SCOPE_IDENTITY();
-                INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, TUTAR,
+                INSERT INTO FIS_DETAY (FIS, STOK, STOK_BIRIM, LOKASYON, MIKTAR_FIS, MIKTAR_GIRIS, MIKTAR_CIKIS, FIYAT, KDV_ORANI, TUTAR,
                                        URETILENMI, PARTINO, FATRALANDIRILMIS_IRSALIYEMI)
-                SELECT @GirisId, STOK, STOK_BIRIM, @Sube, MIKTAR_FIS, MIKTAR_CIKIS, 0, TUTAR, 0, PARTINO, 0
+                SELECT @GirisId, STOK, STOK_BIRIM, @Sube, MIKTAR_FIS, MIKTAR_CIKIS, 0, FIYAT, KDV_ORANI, TUTAR, 0, PARTINO, 0
                 FROM FIS_DETAY WHERE FIS = @FisId;
                 INSERT INTO ONAYLANAN_LOKASYON_FISLERI (FIS_CIKIS, FIS_GIRIS) VALUES (@FisId, @GirisId);
             END

@@ -1,6 +1,4 @@
 using System.Data;
-using System.IO;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 using Dapper;
 using WelbeVan.Data;
@@ -79,9 +77,6 @@ public sealed class SevkService
         LEFT JOIN CARI C        ON C.ID = NULLIF(F.CARI_PERSONEL, 0)
         """;
 
-    private static readonly JsonSerializerOptions JsonAyari = new()
-    { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
-
     private readonly ISqlConnectionFactory _fabrika;
 
     public SevkService(ISqlConnectionFactory fabrika) => _fabrika = fabrika;
@@ -101,21 +96,13 @@ public sealed class SevkService
     });
 
     /// <summary>Hazırlanan liste; dosya yoksa ya da okunamazsa boş yeni liste.</summary>
-    public static SevkListesi ListeYukle()
-    {
-        try
-        {
-            if (File.Exists(Yol))
-                return JsonSerializer.Deserialize<SevkListesi>(File.ReadAllText(Yol), JsonAyari) ?? new();
-        }
-        catch (Exception ex) { Log.Uyari("Sevk", "sevk_listesi.json okunamadı, boş liste", ex); }
-        return new();
-    }
+    public static SevkListesi ListeYukle() => JsonDosyasi.Oku<SevkListesi>(Yol);
 
+    /// <summary>Her düzenlemede çağrılır; yazılamazsa yalnız günlüğe yazar.</summary>
     public static void ListeKaydet(SevkListesi liste)
     {
-        Directory.CreateDirectory(JsonKlasoru.Klasor);
-        File.WriteAllText(Yol, JsonSerializer.Serialize(liste, JsonAyari));
+        try { JsonDosyasi.Yaz(Yol, liste); }
+        catch (Exception ex) { Log.Hata("Sevk", "Sevk listesi kaydedilemedi", ex, new { Yol }); }
     }
 
     /// <summary>
