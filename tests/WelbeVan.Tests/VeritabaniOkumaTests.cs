@@ -20,7 +20,7 @@ public class VeritabaniOkumaTests
             Assert.True(basarili, mesaj);
             Assert.Contains("PostgreSQL", mesaj);
             (basarili, mesaj) = await TestDb.Fabrika.BaglantiyiTestEtAsync();
-            Assert.EndsWith("(127.0.0.1,1433 / ERP)", mesaj.Replace(TestDb.Config.BaglantiCumlesiOlustur(), ""));
+            Assert.EndsWith($"({new Microsoft.Data.SqlClient.SqlConnectionStringBuilder(TestDb.Config.BaglantiCumlesiOlustur()).DataSource} / ERP)", mesaj);
             Assert.True((await TestDb.Fabrika.SaglikKontroluAsync()).Basarili);
         },
         ["Veritabani listesi"] = async () =>
