@@ -83,7 +83,13 @@ public partial class AppearanceObject
     {
         if (_font != null && !Equals(c.Font, _font)) c.Font = _font;
         if (!_on.IsEmpty) c.ForeColor = _on;
-        if (!_arka.IsEmpty) c.BackColor = _arka;
+        if (!_arka.IsEmpty) Zemin(c, _arka);
+    }
+
+    /// <summary>Saydam zemini kabul etmeyen denetimde (TextBox vb.) zemin olduğu gibi kalır.</summary>
+    internal static void Zemin(Control c, Color renk)
+    {
+        try { c.BackColor = renk; } catch (ArgumentException) { }
     }
 
     /// <summary>Izgara hücresine uygular.</summary>

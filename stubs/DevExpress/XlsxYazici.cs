@@ -33,6 +33,6 @@ internal static class XlsxYazici
         DateTime t => new Cell { CellValue = new CellValue(t.ToOADate().ToString(System.Globalization.CultureInfo.InvariantCulture)), StyleIndex = 1 },
         decimal or double or float => new Cell { CellValue = new CellValue(Convert.ToString(deger, System.Globalization.CultureInfo.InvariantCulture)), DataType = CellValues.Number, StyleIndex = 2 },
         int or long or short or byte => new Cell { CellValue = new CellValue(Convert.ToString(deger, System.Globalization.CultureInfo.InvariantCulture)), DataType = CellValues.Number },
-        _ => new Cell { CellValue = new CellValue(Convert.ToString(deger) ?? ""), DataType = CellValues.String }
+        _ => new Cell { InlineString = new InlineString(new Text(Convert.ToString(deger) ?? "")), DataType = CellValues.InlineString }
     };
 }

@@ -18,7 +18,7 @@ public partial class BaseEdit : Control
     {
         Properties = ozellik;
         Ic = ic;
-        SetStyle(ControlStyles.ResizeRedraw, true);
+        SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
         BackColor = SystemColors.Window;
         Size = new Size(120, 26);
         Controls.Add(ic);
@@ -70,7 +70,7 @@ public partial class BaseEdit : Control
         var a = Properties.Appearance;
         if (a.FontVar) Ic.Font = Font = a.Font;
         if (!a.ForeColor.IsEmpty) Ic.ForeColor = a.ForeColor;
-        if (!a.BackColor.IsEmpty) Ic.BackColor = BackColor = a.BackColor;
+        if (!a.BackColor.IsEmpty) { AppearanceObject.Zemin(this, a.BackColor); AppearanceObject.Zemin(Ic, a.BackColor); }
         Invalidate();
     }
 
@@ -116,12 +116,28 @@ public partial class BaseEdit : Control
 public partial class TextEdit : BaseEdit
 {
     public TextEdit() : this(new RepositoryItemTextEdit(), new TextBox()) { }
+    private readonly Label _ipucu = new() { ForeColor = Color.Gray, Visible = false, AutoSize = false, TextAlign = ContentAlignment.MiddleLeft };
+
     protected TextEdit(RepositoryItem ozellik, TextBox ic) : base(ozellik, ic)
     {
         ic.BorderStyle = System.Windows.Forms.BorderStyle.None;
-        ic.TextChanged += (_, e) => { OnTextChanged(e); DegerDegisti(); };
-        ic.GotFocus += (_, _) => Invalidate();
-        ic.LostFocus += (_, _) => Invalidate();
+        ic.TextChanged += (_, e) => { OnTextChanged(e); DegerDegisti(); IpucunuGoster(); };
+        ic.GotFocus += (_, _) => { Invalidate(); IpucunuGoster(); };
+        ic.LostFocus += (_, _) => { Invalidate(); IpucunuGoster(); };
+        ic.Resize += (_, _) => _ipucu.Bounds = ic.Bounds;
+        ic.Move += (_, _) => _ipucu.Bounds = ic.Bounds;
+        _ipucu.Click += (_, _) => ic.Focus();
+        Controls.Add(_ipucu);
+    }
+
+    /// <summary>Boşken ve odak dışındayken NullValuePrompt soluk yazılır.</summary>
+    private void IpucunuGoster()
+    {
+        _ipucu.Text = Properties.NullValuePrompt;
+        _ipucu.Font = Kutu.Font;
+        _ipucu.BackColor = Kutu.BackColor;
+        _ipucu.Visible = Kutu.Text.Length == 0 && !Kutu.Focused && _ipucu.Text.Length > 0;
+        if (_ipucu.Visible) _ipucu.BringToFront();
     }
     protected TextBox Kutu => (TextBox)Ic;
     public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
@@ -145,15 +161,7 @@ public partial class TextEdit : BaseEdit
             HorzAlignment.Far => HorizontalAlignment.Right,
             _ => HorizontalAlignment.Left
         };
-    }
-
-    /// <summary>Boşken ve odak dışındayken NullValuePrompt soluk yazılır.</summary>
-    protected override void OnPaint(PaintEventArgs e)
-    {
-        base.OnPaint(e);
-        if (Kutu.Text.Length == 0 && !Kutu.Focused && Properties.NullValuePrompt.Length > 0)
-            TextRenderer.DrawText(e.Graphics, Properties.NullValuePrompt, Kutu.Font, Kutu.Bounds, Color.Gray,
-                TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+        IpucunuGoster();
     }
 }
 

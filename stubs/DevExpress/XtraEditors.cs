@@ -29,9 +29,13 @@ public partial class FormIconOptions
 
 public partial class XtraForm : Form
 {
+    /// <summary>Açık gri pencere zemini (Mono'nun bej sistem renginin yerine).</summary>
+    internal static readonly Color Zemin = Color.FromArgb(245, 245, 245);
+
     public XtraForm()
     {
         IconOptions = new FormIconOptions(this);
+        BackColor = Zemin;
         Appearance.Degisti += (_, _) => Appearance.Uygula(this);
     }
     public FormIconOptions IconOptions { get; }
@@ -53,6 +57,7 @@ internal static class Olcek
 
 public partial class XtraUserControl : UserControl
 {
+    public XtraUserControl() { BackColor = XtraForm.Zemin; }
     public UserLookAndFeel LookAndFeel { get; } = new();
 }
 
@@ -113,7 +118,7 @@ public partial class SimpleButton : Button
     {
         FlatStyle = FlatStyle.Flat;
         FlatAppearance.BorderColor = Color.Silver;
-        BackColor = SystemColors.Control;
+        BackColor = Color.FromArgb(230, 230, 230);
         UseVisualStyleBackColor = false;
         Appearance.Degisti += (_, _) => Uygula();
         AppearanceHovered.Degisti += (_, _) => Uygula();
@@ -150,7 +155,8 @@ public partial class SimpleButton : Button
             ImageAlignToText.LeftCenter or ImageAlignToText.LeftTop or ImageAlignToText.LeftBottom => (ContentAlignment.MiddleLeft, TextImageRelation.ImageBeforeText),
             ImageAlignToText.RightCenter or ImageAlignToText.RightTop or ImageAlignToText.RightBottom => (ContentAlignment.MiddleRight, TextImageRelation.TextBeforeImage),
             ImageAlignToText.BottomCenter or ImageAlignToText.BottomLeft or ImageAlignToText.BottomRight => (ContentAlignment.BottomCenter, TextImageRelation.TextAboveImage),
-            _ => (ContentAlignment.TopCenter, TextImageRelation.ImageAboveText),
+            ImageAlignToText.TopCenter or ImageAlignToText.TopLeft or ImageAlignToText.TopRight => (ContentAlignment.TopCenter, TextImageRelation.ImageAboveText),
+            _ => (ContentAlignment.MiddleLeft, TextImageRelation.ImageBeforeText),
         };
     }
 }

@@ -18,8 +18,8 @@ namespace DevExpress.XtraGrid
     public partial class GridControl : Panel, ISupportInitialize
     {
         public const int InvalidRowHandle = int.MinValue;
-        internal readonly DataGridView Tablo;
-        internal readonly TextBox AramaKutusu = new() { Dock = DockStyle.Top, Visible = false };
+        internal readonly TabloDenetimi Tablo;
+        internal readonly DevExpress.XtraEditors.TextEdit AramaKutusu = new() { Dock = DockStyle.Top, Visible = false, Height = 30 };
         internal readonly Label Alt = new() { Dock = DockStyle.Bottom, Visible = false, Height = 26, TextAlign = ContentAlignment.MiddleLeft, BackColor = Color.FromArgb(245, 245, 245) };
         private object? _kaynak;
         private BaseView? _gorunum;
@@ -42,10 +42,18 @@ namespace DevExpress.XtraGrid
             BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
         }
 
-        /// <summary>Tıklanan denetim ızgaranın kendisi olsun diye (DoubleClick vb.) çift arabellekli tablo.</summary>
-        private sealed class TabloDenetimi : DataGridView
+        /// <summary>
+        /// Mono'nun DataGridView'i tutamaç oluşunca ve bağlam değişince güncel hücreyi kendiliğinden
+        /// ilk satıra alır; bu sırada (Baglaniyor) olan odak değişimi görünüme geçmez, ardından
+        /// görünümün odağı geri yüklenir (Baglandi).
+        /// </summary>
+        internal sealed class TabloDenetimi : DataGridView
         {
             public TabloDenetimi() { DoubleBuffered = true; }
+            internal bool Baglaniyor;
+            internal Action? Baglandi;
+            protected override void OnHandleCreated(EventArgs e) { Baglaniyor = true; try { base.OnHandleCreated(e); } finally { Baglaniyor = false; } Baglandi?.Invoke(); }
+            protected override void OnBindingContextChanged(EventArgs e) { Baglaniyor = true; try { base.OnBindingContextChanged(e); } finally { Baglaniyor = false; } Baglandi?.Invoke(); }
         }
 
         public object? DataSource
@@ -301,8 +309,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private PropertyDescriptorCollection? _alanlar;
         private IList _liste = Array.Empty<object>();
         private IBindingList? _dinlenen;
-        private int _init, _odak = GridControl.InvalidRowHandle, _satirYuksekligi = -1;
-        private bool _kuruluyor;
+        private int _init, _odak = GridControl.InvalidRowHandle, _satirYuksekligi = -1, _gorunurYapilacak = -1;
+        private bool _kuruluyor, _esitleniyor;
 
         public GridView() { Columns = new GridColumnCollection(this); }
         public GridView(GridControl grid) : this() { GridControl = grid; }
@@ -379,19 +387,31 @@ namespace DevExpress.XtraGrid.Views.Grid
             return GridControl.InvalidRowHandle;
         }
 
+        /// <summary>Odaklı satır görünümde tutulur; tablo hücresi ona eşitlenir.</summary>
         public int FocusedRowHandle
         {
-            get => _izgara?.Tablo.CurrentCell?.RowIndex is int h && h < _gorunen.Count ? h : GridControl.InvalidRowHandle;
-            set
-            {
-                if (_izgara == null) return;
-                var t = _izgara.Tablo;
-                if (value < 0 || value >= t.RowCount || t.Columns.Count == 0) return;
-                int sutun = t.CurrentCell?.ColumnIndex ?? IlkGorunenSutun(t);
-                if (sutun < 0) return;
-                t.CurrentCell = t[sutun, value];
-                OdakDegistiMi();
-            }
+            get => _odak >= 0 && _odak < _gorunen.Count ? _odak : GridControl.InvalidRowHandle;
+            set { if (value >= 0 && value < _gorunen.Count) OdakAta(value); }
+        }
+
+        private void OdakAta(int h)
+        {
+            int eski = FocusedRowHandle;
+            _odak = h;
+            Esitle();
+            if (eski != FocusedRowHandle) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(eski, FocusedRowHandle));
+        }
+
+        /// <summary>Tablonun güncel hücresini odaklı satıra getirir.</summary>
+        private void Esitle()
+        {
+            var t = _izgara?.Tablo;
+            int h = FocusedRowHandle;
+            if (t == null || h < 0 || h >= t.RowCount || (t.CurrentCell?.RowIndex == h)) return;
+            int sutun = t.CurrentCell?.ColumnIndex ?? IlkGorunenSutun(t);
+            if (sutun < 0) return;
+            _esitleniyor = true;
+            try { t.CurrentCell = t[sutun, h]; } catch (InvalidOperationException) { } finally { _esitleniyor = false; }
         }
 
         public GridColumn? FocusedColumn
@@ -402,7 +422,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (_izgara == null || value == null) return;
                 var t = _izgara.Tablo;
                 var dc = t.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == value);
-                if (dc != null && t.CurrentCell is { } c) t.CurrentCell = t[dc.Index, c.RowIndex];
+                if (dc != null && t.CurrentCell is { } c) { _esitleniyor = true; t.CurrentCell = t[dc.Index, c.RowIndex]; _esitleniyor = false; }
             }
         }
 
@@ -410,7 +430,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var t = _izgara?.Tablo;
             if (t == null || rowHandle < 0 || rowHandle >= t.RowCount) return;
-            if (!t.Rows[rowHandle].Displayed) t.FirstDisplayedScrollingRowIndex = rowHandle;
+            // Tutamaç yokken kaydırmak Mono'da tabloyu bozar: gösterilince yapılır.
+            if (!t.IsHandleCreated) { _gorunurYapilacak = rowHandle; return; }
+            int ilk = t.FirstDisplayedScrollingRowIndex, sayi = t.DisplayedRowCount(false);
+            if (rowHandle < ilk) t.FirstDisplayedScrollingRowIndex = rowHandle;
+            else if (rowHandle >= ilk + sayi) t.FirstDisplayedScrollingRowIndex = Math.Max(0, rowHandle - Math.Max(1, sayi) + 1);
+            t.PerformLayout();
         }
 
         public void MoveLast() => FocusedRowHandle = _gorunen.Count - 1;
@@ -513,6 +538,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void Suz()
         {
             var onceki = GetFocusedRow();
+            int oncekiOdak = FocusedRowHandle;
             var aranan = _izgara?.AramaKutusu.Visible == true ? _izgara.AramaKutusu.Text.Trim() : "";
             _gorunen.Clear();
             var sutunlar = VisibleColumns;
@@ -528,15 +554,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_izgara == null) return;
             var t = _izgara.Tablo;
             if (t.IsCurrentCellInEditMode) t.CancelEdit();
-            t.RowCount = 0;
-            t.RowCount = _gorunen.Count;
+            _esitleniyor = true;
+            try { t.RowCount = 0; t.RowCount = _gorunen.Count; } finally { _esitleniyor = false; }
             t.Invalidate();
             AltiYaz();
-            // Odak eski satırda kalsın; yoksa ilk satıra gider.
+            // Odak eski satırda kalsın; yoksa ilk satıra gider. Odaklı satır (ya da nesnesi)
+            // değiştiyse FocusedRowChanged.
             int h = onceki == null ? -1 : _gorunen.FindIndex(i => ReferenceEquals(_liste[i], onceki));
-            if (h > 0) FocusedRowHandle = h;
-            _odak = int.MinValue + 1;
-            OdakDegistiMi();
+            _odak = h >= 0 ? h : _gorunen.Count > 0 ? 0 : GridControl.InvalidRowHandle;
+            Esitle();
+            if (oncekiOdak != FocusedRowHandle || !ReferenceEquals(onceki, GetFocusedRow()))
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(oncekiOdak, FocusedRowHandle));
         }
 
         private void AltiYaz()
@@ -562,15 +590,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
         }
 
-        private void OdakDegistiMi()
-        {
-            int h = FocusedRowHandle;
-            if (h == _odak) return;
-            int eski = _odak;
-            _odak = h;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(eski == int.MinValue + 1 ? GridControl.InvalidRowHandle : eski, h));
-        }
-
         private static int IlkGorunenSutun(DataGridView t) =>
             t.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).FirstOrDefault()?.Index ?? -1;
 
@@ -582,9 +601,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             var t = _izgara.Tablo;
             var arama = _izgara.AramaKutusu;
             arama.Visible |= OptionsFind.AlwaysVisible;
-            if (Appearance.Row.FontVar) { t.DefaultCellStyle.Font = Appearance.Row.Font; arama.Font = Appearance.Row.Font; }
+            arama.Properties.NullValuePrompt = OptionsFind.FindNullPrompt.Length > 0 ? OptionsFind.FindNullPrompt : "Ara...";
+            if (Appearance.Row.FontVar) { t.DefaultCellStyle.Font = Appearance.Row.Font; arama.Properties.Appearance.Font = Appearance.Row.Font; arama.Height = Appearance.Row.Font.Height + 14; }
             Appearance.Row.Uygula(t.DefaultCellStyle);
-            Appearance.FocusedRow.Uygula(new DataGridViewCellStyle());
             if (!Appearance.FocusedRow.BackColor.IsEmpty) t.DefaultCellStyle.SelectionBackColor = Appearance.FocusedRow.BackColor;
             if (!Appearance.FocusedRow.ForeColor.IsEmpty) t.DefaultCellStyle.SelectionForeColor = Appearance.FocusedRow.ForeColor;
             if (!Appearance.Empty.BackColor.IsEmpty) t.BackgroundColor = Appearance.Empty.BackColor;
@@ -649,7 +668,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumn? Kolon(int sutun) => _izgara != null && sutun >= 0 && sutun < _izgara.Tablo.Columns.Count ? _izgara.Tablo.Columns[sutun].Tag as GridColumn : null;
 
         /// <summary>Tablo olaylarını görünüm olaylarına bağlar.</summary>
-        private void Bagla(DataGridView t)
+        private void Bagla(GridControl.TabloDenetimi t)
         {
             t.CellValueNeeded += (_, e) =>
             {
@@ -703,7 +722,24 @@ namespace DevExpress.XtraGrid.Views.Grid
                     t.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             t.DataError += (_, e) => e.ThrowException = false;
-            t.CurrentCellChanged += (_, _) => OdakDegistiMi();
+            t.CurrentCellChanged += (_, _) =>
+            {
+                if (_esitleniyor || t.Baglaniyor || t.CurrentCell is not { } c || c.RowIndex == FocusedRowHandle) return;
+                OdakAta(c.RowIndex);
+            };
+            t.Baglandi = () =>
+            {
+                Esitle();
+            };
+            // Bekleyen kaydırma ilk çizimden sonra: boyu kesinleşmeden kaydırılan Mono tablosunun
+            // kaydırma çubuğu yanlış yere konuyor.
+            t.Paint += (_, _) =>
+            {
+                if (_gorunurYapilacak < 0) return;
+                int h = _gorunurYapilacak;
+                _gorunurYapilacak = -1;
+                t.BeginInvoke((Action)(() => MakeRowVisible(h)));
+            };
             t.CellMouseClick += (_, e) =>
             {
                 if (e.RowIndex >= 0 && Kolon(e.ColumnIndex) is { } k)
@@ -712,7 +748,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             t.Click += (_, e) => Click?.Invoke(this, e);
             t.CellDoubleClick += (_, e) => { if (e.RowIndex >= 0) DoubleClick?.Invoke(this, e); };
             _izgara!.AramaKutusu.TextChanged += (_, _) => Suz();
-            _izgara.AramaKutusu.Paint += (_, _) => { };
         }
     }
 }
