@@ -7,7 +7,7 @@ using WelbeVan.Services;
 namespace WelbeVan.Tests;
 
 /// <summary>Yetki kapısı, sayı girişi ve Ayarlar şifresi: açılan pencereler Xvfb altında sürülür.</summary>
-public class OrtakDiyalogTests
+public class OrtakDiyalogTests : IDisposable
 {
     public OrtakDiyalogTests()
     {
@@ -16,6 +16,14 @@ public class OrtakDiyalogTests
         AppState.Baslat(new ConfigService(yol));
         AppState.Config.KodPcAdi = "Test PC";
         AppState.Kullanici = new Kullanici { Cari = 7, AdSoyad = "Deneme Personel" };
+    }
+
+    public void Dispose()
+    {
+        File.Delete(YetkiService.DosyaYolu);
+        File.Delete(AyarlarSifreService.DosyaYolu);
+        typeof(YetkiService).GetField("_ayar", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+        AppState.Kullanici = null;
     }
 
     [Theory]
