@@ -92,11 +92,50 @@ public partial class LabelControl : Label
     private void Boyla()
     {
         if (_boyutModu != LabelAutoSizeMode.Vertical) return;
-        var olcu = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, Font, new Size(Math.Max(1, Width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak);
+        var metin = AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text.Replace("<br>", "\n"), "<[^>]+>", "") : Text;
+        var olcu = TextRenderer.MeasureText(metin.Length == 0 ? " " : metin, Font, new Size(Math.Max(1, Width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak);
         Height = olcu.Height + Padding.Vertical;
     }
 
     protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Boyla(); }
+
+    private static readonly System.Text.RegularExpressions.Regex Etiket =
+        new(@"<(/?)(color|b)(?:=([^>]*))?>|(\n|[^<\n]+|<)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+    /// <summary>AllowHtmlString: &lt;color=..&gt;, &lt;b&gt; ve &lt;br&gt; işaretli metni kelime kelime sararak yazar.</summary>
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        if (!AllowHtmlString) { base.OnPaint(e); return; }
+        int x = Padding.Left, y = Padding.Top;
+        var renkler = new Stack<Color>();
+        int kalin = 0;
+        using var kalinYazi = new Font(Font, FontStyle.Bold);
+        foreach (System.Text.RegularExpressions.Match m in Etiket.Matches(Text.Replace("<br>", "\n").Replace("\r", "")))
+        {
+            if (m.Groups[2].Success)
+            {
+                bool kapanis = m.Groups[1].Value == "/";
+                if (m.Groups[2].Value.Equals("b", StringComparison.OrdinalIgnoreCase)) kalin += kapanis ? -1 : 1;
+                else if (kapanis) { if (renkler.Count > 0) renkler.Pop(); }
+                else renkler.Push(Renk(m.Groups[3].Value));
+                continue;
+            }
+            if (m.Value == "\n") { x = Padding.Left; y += Font.Height; continue; }
+            var yazi = kalin > 0 ? kalinYazi : Font;
+            foreach (var kelime in System.Text.RegularExpressions.Regex.Split(m.Value, "(?<= )"))
+            {
+                int w = TextRenderer.MeasureText(e.Graphics, kelime, yazi, Size.Empty, TextFormatFlags.NoPadding).Width;
+                if (x + w > Width - Padding.Right && x > Padding.Left) { x = Padding.Left; y += Font.Height; }
+                TextRenderer.DrawText(e.Graphics, kelime, yazi, new Point(x, y), renkler.Count > 0 ? renkler.Peek() : ForeColor, TextFormatFlags.NoPadding);
+                x += w;
+            }
+        }
+    }
+
+    private Color Renk(string ad)
+    {
+        try { return ColorTranslator.FromHtml(ad.Trim()); } catch (Exception) { return ForeColor; }
+    }
     protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Boyla(); }
     protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); if (_boyutModu == LabelAutoSizeMode.Vertical) Boyla(); }
 }

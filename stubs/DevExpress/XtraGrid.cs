@@ -692,7 +692,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 RowStyle?.Invoke(this, new RowStyleEventArgs(e.RowIndex, gorunum));
                 RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(e.RowIndex, k, GetRowCellValue(e.RowIndex, k), gorunum));
                 gorunum.Uygula(e.CellStyle);
-                if (!gorunum.BackColor.IsEmpty) e.CellStyle.SelectionBackColor = ControlPaint.Dark(gorunum.BackColor, 0.05f);
                 if (!gorunum.ForeColor.IsEmpty) e.CellStyle.SelectionForeColor = gorunum.ForeColor;
             };
             t.CellParsing += (_, e) =>
@@ -722,6 +721,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                     t.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             t.DataError += (_, e) => e.ThrowException = false;
+            // İlerleme çubuğu sütunu: değer (0-100) kadar dolu çubuk ve yüzde yazısı.
+            t.CellPainting += (_, e) =>
+            {
+                if (e.RowIndex < 0 || Kolon(e.ColumnIndex)?.ColumnEdit is not RepositoryItemProgressBar pb) return;
+                e.PaintBackground(e.ClipBounds, (e.State & DataGridViewElementStates.Selected) != 0);
+                var oran = e.Value is IConvertible c and not string ? Math.Max(0, Math.Min(100, c.ToDouble(null))) : 0;
+                var r = Rectangle.Inflate(e.CellBounds, -3, -4);
+                using (var firca = new SolidBrush(pb.StartColor.IsEmpty ? Color.FromArgb(120, 170, 230) : pb.StartColor))
+                    e.Graphics.FillRectangle(firca, r.X, r.Y, (int)(r.Width * oran / 100), r.Height);
+                TextRenderer.DrawText(e.Graphics, $"%{oran:0}", e.CellStyle.Font, r, e.CellStyle.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                e.Handled = true;
+            };
             t.CurrentCellChanged += (_, _) =>
             {
                 if (_esitleniyor || t.Baglaniyor || t.CurrentCell is not { } c || c.RowIndex == FocusedRowHandle) return;
