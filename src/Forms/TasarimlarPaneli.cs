@@ -115,7 +115,7 @@ namespace WelbeVan.Forms
                             if (panel != null) panel.AddCommandHandler(new DosyayaKaydet(panel, t.Yol));
                         };
                         designTool.ShowRibbonDesignerDialog(LookAndFeel);
-                        Log.Bilgi("Tasarim", "Tasarımcı kapandı", t.Kod, t.Yol);
+                        Log.Bilgi("Tasarim", "Tasarımcı kapandı", new { t.Kod, t.Yol });
                     }
                 }
             }
@@ -138,7 +138,7 @@ namespace WelbeVan.Forms
             var ad = AdSor(etiket ? "Yeni etiket" : "Yeni fiş", "Yeni " + onek);
             if (ad == null) return;
             var yeni = SevkBaskiService.YeniTasarim(etiket, ad, uretim);
-            Log.Bilgi("Tasarim", "Yeni tasarım", yeni.Kod, yeni.Ad);
+            Log.Bilgi("Tasarim", "Yeni tasarım", new { yeni.Kod, yeni.Ad });
             Yukle(yeni.Kod);
         }
 
@@ -147,7 +147,7 @@ namespace WelbeVan.Forms
             var t = Secili;
             if (t == null) return;
             var kopya = SevkBaskiService.Kopyala(t);
-            Log.Bilgi("Tasarim", "Tasarım kopyalandı", t.Kod, kopya.Kod);
+            Log.Bilgi("Tasarim", "Tasarım kopyalandı", new { t.Kod, Kopya = kopya.Kod });
             Yukle(kopya.Kod);
         }
 
@@ -186,7 +186,7 @@ namespace WelbeVan.Forms
                 // File.Delete does not throw when the file is already gone, so a layout removed
                 // outside the screen is only logged as deleted.
                 File.Delete(t.Yol);
-                Log.Bilgi("Tasarim", "Tasarım silindi", t.Kod, t.Ad);
+                Log.Bilgi("Tasarim", "Tasarım silindi", new { t.Kod, t.Ad });
             }
             catch (Exception ex)
             {
