@@ -1,0 +1,143 @@
+using System.ComponentModel;
+using System.Reflection;
+using Dapper;
+using DevExpress.XtraEditors;
+using WelbeVan.Forms;
+using WelbeVan.Models;
+using WelbeVan.Services;
+
+namespace WelbeVan.Tests;
+
+/// <summary>
+/// Üretime Başla ekranı stand-in'de, Xvfb altında: açılan pencereler sırayla sürülür. Test kendi
+/// lokasyonunu ve bugünkü planını (Sütlaç 10 adet) kurar, sonunda siler.
+/// </summary>
+public class UretimeBaslaTests
+{
+    [Fact]
+    public void Barkodla_tartilir_plan_satiri_sayilir_uret_havuza_atar_kesilmis_fisi_tekrar_kesmez()
+    {
+        using var c = TestDb.Fabrika.Olustur();
+        long Ekle(string sql, object? p = null) => c.ExecuteScalar<long>(sql + "; SELECT CAST(SCOPE_IDENTITY() AS BIGINT)", p);
+        var lok = Ekle("INSERT INTO LOKASYON (AD, AKTIF) VALUES (N'TEST İSTASYON', 1)");
+        var plan = Ekle("INSERT INTO URETIM_PLAN (TARIH, LOKASYON, AKTIF) VALUES (GETDATE(), @lok, 1)", new { lok });
+        var detay = Ekle("INSERT INTO URETIM_PLAN_DETAY (URETIM_PLAN, FK_RECETE, MIKTAR) VALUES (@plan, 202, 10)", new { plan });
+        SakliYordamService.OlusturAsync(TestDb.Config).GetAwaiter().GetResult();
+        AppState.Baslat(new ConfigService(TestDb.ConfigYolu));
+        (AppState.Config.VarsayilanLokasyon, AppState.Config.BelgeSeri) = (lok, "TSU-");
+        AppState.Kullanici = new Kullanici { Cari = 10, AdSoyad = "Ayşe Usta" };
+        YetkiService.Kaydet(new YetkiAyarlari { Varsayilan = { [nameof(YetkiIslemi.YetersizHammadde)] = YetkiSeviyesi.Serbest } });
+        File.Delete(SevkHavuzService.DosyaYolu);
+        File.Delete(UretimeBaslaService.DosyaYolu);
+        UretimeBaslaService.ListeyeEkle([new() { ReceteId = 202, StokId = 101, Urun = "Sütlaç", Birim = "ADET", Hedef = 10, PlanDetayId = detay, Kaynak = "Plan" }]);
+        try
+        {
+            using var form = new UretimeBaslaForm();
+            form.Show();
+            var liste = Alan<BindingList<UretimSatiri>>(form, "_liste");
+            Bekle(() => Alan<HashSet<long>>(form, "_planUrunleri").Count > 0);
+            string? oncekiBelge = null;
+
+            Sur(() => liste.Count == 0 && Application.OpenForms.Count == 1,
+                ("UretimeBaslaForm", f => Cagir(f, "BarkodOkundu", "2710001000000")), // 13 hane: ürün ilk 7 haneden, dara 150 g
+                ("TartimForm", f => Tikla(f, "3", "btnTamam")),
+                ("UretimeBaslaForm", f => Cagir(f, "BarkodOkundu", "2710001")),
+                ("TartimForm", f => Tikla(f, "1", ".", "1", "5", "btnTamam")),           // aynı reçetenin satırına eklenir
+                ("UretimeBaslaForm", f =>
+                {
+                    // Önceki bir ÜRET baklava satırının fişini kesmiş, sonra yarıda kalmış olsun.
+                    oncekiBelge = UretimeBaslaService.FisOlusturAsync(TestDb.Fabrika, new UretimFisiIstegi
+                        { ReceteId = 200, Lokasyon = lok, UretimMiktari = 3.85m, KodPc = 1, Kullanici = 10, Seri = "TSU-", Aciklama = $"[{liste[1].Id}]" })
+                        .GetAwaiter().GetResult().BelgeNo;
+                    Alan<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvListe").FocusedRowHandle = 0;
+                    Tikla(f, "btnTart");
+                }),
+                ("SayiGirisForm", f => Tikla(f, "1", "0", "btnTamam")),
+                ("UretimeBaslaForm", f => Tikla(f, "btnNot")),
+                ("UretimNotuForm", f => { Alan<MemoEdit>(f, "memoNot").Text = "Acil"; Tikla(f, "btnKaydet"); }),
+                ("UretimeBaslaForm", f => Tikla(f, "btnUretHavuz")),
+                ("MesajForm:Yetersiz hammadde", f => Tikla(f, "btnEvet")),               // Serbest: yalnız sorulur
+                ("MesajForm:Üret + Sevk Havuzu", f => Tikla(f, "btnEvet")),
+                ("SevkYazdirForm", f => Tikla(f, "btnKapat")));
+
+            var fisler = c.Query<(string BelgeNo, string Aciklama, long Personel, long Proje, decimal Miktar)>("""
+                SELECT F.BELGENO, F.ACIKLAMA, F.CARI_PERSONEL, F.PROJE, D.MIKTAR_GIRIS FROM FIS F
+                JOIN FIS_DETAY D ON D.FIS = F.ID AND D.URETILENMI = 1 WHERE F.LOKASYON = @lok AND F.FIS_TURU = 24 ORDER BY F.ID
+                """, new { lok }).ToList();
+            Assert.Equal(2, fisler.Count); // baklavanın fişi ikinci kez kesilmedi
+            var sutlac = fisler[1];
+            Assert.Matches($@"^Acil \[[0-9A-F]{{10}}\] \[P:{detay}\]$", sutlac.Aciklama);
+            Assert.Equal((10L, 75916L, 10m), (sutlac.Personel, sutlac.Proje, sutlac.Miktar));
+            Assert.Equal(10m, new UretimPlanService(TestDb.Fabrika).SatirlarAsync(plan).Result.Single().Uretilen);
+            Assert.Equal([(10m, sutlac.BelgeNo), (2.85m, oncekiBelge!), (1m, oncekiBelge!)],
+                SevkHavuzService.Yukle().Select(p => (p.Miktar, p.BelgeNo)));                // tartılan her tepsi ayrı parça
+            Assert.Empty(UretimeBaslaService.ListeYukle());
+        }
+        finally
+        {
+            File.Delete(SevkHavuzService.DosyaYolu);
+            File.Delete(UretimeBaslaService.DosyaYolu);
+            File.Delete(YetkiService.DosyaYolu);
+            typeof(YetkiService).GetField("_ayar", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
+            AppState.Kullanici = null;
+            c.Execute("""
+                DELETE FROM FIS_RECETE WHERE FIS IN (SELECT ID FROM FIS WHERE LOKASYON = @lok);
+                DELETE FROM FIS_DETAY WHERE FIS IN (SELECT ID FROM FIS WHERE LOKASYON = @lok);
+                DELETE FROM FIS WHERE LOKASYON = @lok;
+                DELETE FROM RECETE_URETIM_SUREC WHERE LOKASYON = @lok;
+                DELETE FROM URETIM_PLAN_DETAY WHERE URETIM_PLAN = @plan;
+                DELETE FROM URETIM_PLAN WHERE ID = @plan;
+                DELETE FROM LOKASYON WHERE ID = @lok;
+                DELETE FROM BELGE_SERI WHERE SERI = 'TSU-';
+                """, new { lok, plan });
+        }
+    }
+
+    // ---- pencere sürücü ----
+
+    /// <summary>
+    /// Adımları sırayla, adı geçen pencere en üstte açıkken çalıştırır ("Tür" ya da "Tür:Başlık");
+    /// hepsi bitip koşul sağlanınca döner.
+    /// </summary>
+    private static void Sur(Func<bool> bitti, params (string Pencere, Action<Form> Adim)[] adimlar)
+    {
+        var kuyruk = new Queue<(string Pencere, Action<Form> Adim)>(adimlar);
+        using var zamanlayici = new System.Windows.Forms.Timer { Interval = 50 };
+        zamanlayici.Tick += (_, _) =>
+        {
+            if (kuyruk.Count == 0) return;
+            var ust = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            var (pencere, adim) = kuyruk.Peek();
+            if (ust == null || pencere != ust.GetType().Name && pencere != ust.GetType().Name + ":" + ust.Text) return;
+            kuyruk.Dequeue();
+            // Adım yeni bir pencere açıp beklerken zamanlayıcı durmasın diye sonradan çalışır.
+            ust.BeginInvoke((Action)(() => adim(ust)));
+        };
+        zamanlayici.Start();
+        Bekle(() => kuyruk.Count == 0 && bitti());
+        Assert.Empty(kuyruk.Select(a => a.Pencere));
+    }
+
+    private static void Bekle(Func<bool> kosul)
+    {
+        var son = DateTime.Now.AddSeconds(60);
+        while (!kosul() && DateTime.Now < son) { Application.DoEvents(); Thread.Sleep(10); }
+    }
+
+    private static T Alan<T>(object o, string ad) =>
+        (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(o)!;
+
+    private static void Cagir(Form f, string metot, params object[] degerler) =>
+        f.GetType().GetMethod(metot, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(f, degerler);
+
+    /// <summary>"btn…" alanındaki düğmeye, diğerlerinde formun numpad tuşuna basar.</summary>
+    private static void Tikla(Form f, params string[] tuslar)
+    {
+        foreach (var t in tuslar)
+        {
+            Control d = t.StartsWith("btn") ? Alan<SimpleButton>(f, t)
+                : Alan<NumpadPaneli>(f, "numpad").Controls.OfType<SimpleButton>().First(b => b.Text == t);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(d, [EventArgs.Empty]);
+        }
+    }
+}
