@@ -48,11 +48,16 @@ public partial class XtraForm : Form
 
 internal static class Olcek
 {
-    internal static int Cihaza(Control c, int deger)
+    /// <summary>Ekranın 96 dpi'ye oranı; bir kez okunur (denetimin tutamacını erkenden oluşturmamak için).</summary>
+    private static readonly float Oran = EkranOrani();
+
+    private static float EkranOrani()
     {
-        using var g = c.CreateGraphics();
-        return (int)Math.Round(deger * g.DpiX / 96f);
+        try { using var g = Graphics.FromHwnd(IntPtr.Zero); return g.DpiX / 96f; }
+        catch (Exception) { return 1f; }
     }
+
+    internal static int Cihaza(Control c, int deger) => (int)Math.Round(deger * Oran);
 }
 
 public partial class XtraUserControl : UserControl
