@@ -109,9 +109,9 @@ namespace WelbeVan.Forms
         {
             // The selection is read before the lists are replaced, so the current choice can be
             // matched again against the new data.
-            long kasaSecili = SabitSecim(lkpKasa, _ayarlar.Config.KasaAd);
-            long cariSecili = SabitSecim(lkpCari, _ayarlar.Config.VarsayilanCari);
-            long projeSecili = SabitSecim(lkpProje, _ayarlar.Config.VarsayilanProje);
+            long kasaSecili = LookUpLong(lkpKasa, _ayarlar.Config.KasaAd);
+            long cariSecili = LookUpLong(lkpCari, _ayarlar.Config.VarsayilanCari);
+            long projeSecili = LookUpLong(lkpProje, _ayarlar.Config.VarsayilanProje);
 
             // Each load is wrapped in Dene, so one failing list still lets the other two fill. All
             // three run at once and are awaited only afterwards.

@@ -21,6 +21,7 @@ namespace WelbeVan.Forms
             BelgeSeri = c.BelgeSeri, VarsayilanCari = c.VarsayilanCari, VarsayilanProje = c.VarsayilanProje, KasaAd = c.KasaAd, Terazi = c.Terazi, Tema = c.Tema,
             ReceteMaliyetGoster = c.ReceteMaliyetGoster, SatirBirlestir = c.SatirBirlestir, AsamaKaydi = c.AsamaKaydi,
             HedefToleransYuzde = c.HedefToleransYuzde, SipariseGoreUret = c.SipariseGoreUret,
+            UretimSonrasiYazdir = c.UretimSonrasiYazdir, BildirimAjani = c.BildirimAjani, BildirimTiklaAc = c.BildirimTiklaAc, GuncellemeAdresi = c.GuncellemeAdresi,
         };
 
         /// <summary>
@@ -37,6 +38,7 @@ namespace WelbeVan.Forms
             hedef.KasaAd = kaynak.KasaAd; hedef.Terazi = kaynak.Terazi; hedef.Tema = kaynak.Tema;
             hedef.ReceteMaliyetGoster = kaynak.ReceteMaliyetGoster; hedef.SatirBirlestir = kaynak.SatirBirlestir; hedef.AsamaKaydi = kaynak.AsamaKaydi;
             hedef.HedefToleransYuzde = kaynak.HedefToleransYuzde; hedef.SipariseGoreUret = kaynak.SipariseGoreUret;
+            hedef.UretimSonrasiYazdir = kaynak.UretimSonrasiYazdir; hedef.BildirimAjani = kaynak.BildirimAjani; hedef.BildirimTiklaAc = kaynak.BildirimTiklaAc; hedef.GuncellemeAdresi = kaynak.GuncellemeAdresi;
         }
 
         private void DurumGoster(string metin, bool hata)

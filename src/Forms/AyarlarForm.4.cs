@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using WelbeVan.Core;
 using Microsoft.Data.SqlClient;
 using System.Collections.Generic;
 using System.Linq;

@@ -212,8 +212,8 @@ public partial class AyarlarForm : XtraForm
 
         // The layout is recomputed on every tab resize and once on Shown, when final sizes are
         // known.
-        tabAyarlar.SizeChanged += (_, _) => EkraniDoldurHesapla(sayfalar);
-        Shown += (_, _) => EkraniDoldurHesapla(sayfalar);
+        tabAyarlar.SizeChanged += (_, _) => AyarSayfalariniYerlestir(sayfalar);
+        Shown += (_, _) => AyarSayfalariniYerlestir(sayfalar);
     }
 
     private void OlaylariBagla()

@@ -430,7 +430,7 @@ namespace WelbeVan.Forms
         /// Boşluk ve "kg" atılır, virgül noktaya çevrilir. 0 ile 1000 arası değilse veya geçersizse null.</summary>
         private static decimal? KgCoz(string metin)
         {
-            string s = metin.Trim().Replace(" ", "").Replace("kg", "", StringComparison.OrdinalIgnoreCase).Replace(',', '.');
+            string s = System.Text.RegularExpressions.Regex.Replace(metin.Trim().Replace(" ", ""), "kg", "", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Replace(',', '.');
             // AllowDecimalPoint permits no sign or thousands separator, so "-1" and "1.000,5" are
             // rejected. The value must be at least 0 and below 1000: "0,2" becomes 0.2, "2 kg"
             // becomes 2, and "1000" gives null. Zero passes here and is refused later in Dogrula.
