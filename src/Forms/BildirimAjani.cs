@@ -173,10 +173,10 @@ public sealed class BildirimAjani : ApplicationContext
         }
         _sonDurum = gercek;
 
-        // NotifyIcon.Text 127 karakterle sınırlı
+        // NotifyIcon.Text .NET Framework'te (ve Mono'da) 63 karakterle sınırlı
         var metinKesik = "Üretim12 bildirimleri · " + metin;
-        // Example: a 130-character text is cut to its first 127 characters.
-        _simge.Text = metinKesik.Length > 127 ? metinKesik[..127] : metinKesik;
+        // Example: a 64-character text is cut to its first 63 characters.
+        _simge.Text = metinKesik.Length > 63 ? metinKesik[..63] : metinKesik;
     }
 
     protected override void ExitThreadCore()

@@ -226,9 +226,10 @@ public static class BildirimDenetci
     }
 
     /// <summary>
-    /// Environment.ProcessPath can be null, so the WinForms executable path is used as a fallback.
+    /// The WinForms executable path: under Mono Environment.ProcessPath gives the mono binary, while
+    /// Mono starts a managed exe given by its own path through the runtime.
     /// </summary>
-    private static string ExeYolu => Environment.ProcessPath ?? Application.ExecutablePath;
+    private static string ExeYolu => Application.ExecutablePath;
 
     /// <summary>Ayar sekmesi anahtarı: Windows'a girişte bildirim ajanını başlatır. Ajanı da hemen başlatır.</summary>
     public static void AjaniAyarla(bool acik)

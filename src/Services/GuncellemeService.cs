@@ -18,9 +18,14 @@ public static class GuncellemeService
     public static YoneticiDurumu YoneticiDurumunuAl()
     {
         using var kimlik = WindowsIdentity.GetCurrent();
-        var tip = GetTokenInformation(kimlik.Token, TokenElevationType, out var tamsayi, sizeof(int), out _)
-            ? tamsayi
-            : 1; // TokenElevationTypeDefault
+        int tip;
+        try
+        {
+            tip = GetTokenInformation(kimlik.Token, TokenElevationType, out var tamsayi, sizeof(int), out _)
+                ? tamsayi
+                : 1; // TokenElevationTypeDefault
+        }
+        catch (DllNotFoundException) { tip = 1; } // advapi32 yalnız Windows'ta (Mono/Linux): rol denetimine düşer
 
         return tip switch
         {
