@@ -162,3 +162,22 @@ internal static class ApplicationConfiguration
         Application.SetHighDpiMode(HighDpiMode.SystemAware);
     }
 }
+
+// net48'de HighDpiMode ve Application.SetHighDpiMode yok; SystemAware'in karşılığı user32'deki
+// SetProcessDPIAware. Mono'da user32 yoktur, ayar yapılmadan geçilir.
+internal enum HighDpiMode { SystemAware }
+
+internal static class HighDpiUyumu
+{
+    extension(Application)
+    {
+        public static bool SetHighDpiMode(HighDpiMode mod)
+        {
+            try { return SetProcessDPIAware(); }
+            catch (DllNotFoundException) { return false; }
+        }
+    }
+
+    [System.Runtime.InteropServices.DllImport("user32.dll")]
+    private static extern bool SetProcessDPIAware();
+}
