@@ -164,7 +164,7 @@ internal static class ApplicationConfiguration
 }
 
 // net48'de HighDpiMode ve Application.SetHighDpiMode yok; SystemAware'in karşılığı user32'deki
-// SetProcessDPIAware. Mono'da user32 yoktur, ayar yapılmadan geçilir.
+// SetProcessDPIAware. Mono'da user32 ya da bu giriş noktası yoktur, ayar yapılmadan geçilir.
 internal enum HighDpiMode { SystemAware }
 
 internal static class HighDpiUyumu
@@ -174,7 +174,7 @@ internal static class HighDpiUyumu
         public static bool SetHighDpiMode(HighDpiMode mod)
         {
             try { return SetProcessDPIAware(); }
-            catch (DllNotFoundException) { return false; }
+            catch (Exception e) when (e is DllNotFoundException or EntryPointNotFoundException) { return false; }
         }
     }
 
