@@ -29,24 +29,26 @@ public class ListelerTests
         int sayfa = yazici.GetFiles("page-*.png").Length;
         try
         {
-            using var form = Ac(new RaporlarForm());
-            Bul<SimpleButton>(form, "btnSon7Gun").PerformClick();
-            var sekmeler = Bul<XtraTabControl>(form, "tabRaporlar");
-            foreach (XtraTabPage s in sekmeler.TabPages)
+            Ekranda(() => new RaporlarForm(), form =>
             {
-                sekmeler.SelectedTabPage = s;
-                var gv = (GridView)((GridControl)s.Controls[0]).MainView!;
-                Bekle(() => gv.RowCount > 0);
-                Assert.True(gv.RowCount > 0, s.Text + ": " + Bul<LabelControl>(form, "lblDurum").Text);
-                var tur = gv.GetRow(0)!.GetType();
-                Assert.All(gv.Columns, k => Assert.NotNull(tur.GetProperty(k.FieldName)));
-            }
-            Sur(() => Bul<SimpleButton>(form, "btnYazdir").PerformClick(), ("PrintPreviewFormEx", p =>
-            {
-                ((PrintPreviewFormEx)p).MainMenu.Items.OfType<ToolStripButton>().First(b => b.Text == "Yazdır").PerformClick();
-                p.Close();
-            }));
-            Assert.Equal(sayfa + 1, yazici.GetFiles("page-*.png").Length);
+                Bul<SimpleButton>(form, "btnSon7Gun").PerformClick();
+                var sekmeler = Bul<XtraTabControl>(form, "tabRaporlar");
+                foreach (XtraTabPage s in sekmeler.TabPages)
+                {
+                    sekmeler.SelectedTabPage = s;
+                    var gv = (GridView)((GridControl)s.Controls[0]).MainView!;
+                    Bekle(() => gv.RowCount > 0);
+                    Assert.True(gv.RowCount > 0, s.Text + ": " + Bul<LabelControl>(form, "lblDurum").Text);
+                    var tur = gv.GetRow(0)!.GetType();
+                    Assert.All(gv.Columns, k => Assert.NotNull(tur.GetProperty(k.FieldName)));
+                }
+                Sur(() => Bul<SimpleButton>(form, "btnYazdir").PerformClick(), ("PrintPreviewFormEx", p =>
+                {
+                    ((PrintPreviewFormEx)p).MainMenu.Items.OfType<ToolStripButton>().First(b => b.Text == "Yazdır").PerformClick();
+                    p.Close();
+                }));
+            });
+            Assert.True(yazici.GetFiles("page-*.png").Length > sayfa);   // sayfa sayısı o anki lotlara göre
         }
         finally
         {
@@ -61,12 +63,14 @@ public class ListelerTests
         File.Delete(UretimeBaslaService.DosyaYolu);
         try
         {
-            using var form = Ac(new UretimPlanListesiForm());
-            Bekle(() => Bul<GridControl>(form, "gridSatir").MainView is GridView { RowCount: 3 });
-            for (int i = 0; i < 2; i++)
-                Sur(() => Bul<SimpleButton>(form, "btnUret").PerformClick(),
-                    ("MesajForm", f => Bul<SimpleButton>(f, "btnTamam").PerformClick()),   // onaysız sipariş: yetki yok
-                    ("MesajForm", f => Bul<SimpleButton>(f, "btnHayir").PerformClick()));  // Üretime Başla açılmasın
+            Ekranda(() => new UretimPlanListesiForm(), form =>
+            {
+                Bekle(() => Bul<GridControl>(form, "gridSatir").MainView is GridView { RowCount: 3 });
+                for (int i = 0; i < 2; i++)
+                    Sur(() => Bul<SimpleButton>(form, "btnUret").PerformClick(),
+                        ("MesajForm", f => Bul<SimpleButton>(f, "btnTamam").PerformClick()),   // onaysız sipariş: yetki yok
+                        ("MesajForm", f => Bul<SimpleButton>(f, "btnHayir").PerformClick()));  // Üretime Başla açılmasın
+            });
             Assert.Equal([(310L, 35m), (311L, 100m)], UretimeBaslaService.ListeYukle().Select(s => (s.PlanDetayId!.Value, s.Hedef!.Value)));
         }
         finally
@@ -82,9 +86,8 @@ public class ListelerTests
     [InlineData(typeof(UretimSurecTakibiForm))]
     [InlineData(typeof(LokasyonTalepListesiForm))]
     [InlineData(typeof(RaporlarForm))]
-    public void Tarih_dugmeleri_araligi_kurar_ters_aralik_duzeltilir(Type ekran)
+    public void Tarih_dugmeleri_araligi_kurar_ters_aralik_duzeltilir(Type ekran) => Ekranda(() => (Form)Activator.CreateInstance(ekran)!, form =>
     {
-        using var form = Ac((Form)Activator.CreateInstance(ekran)!);
         if (form.Controls.Find("rgAsama", true).SingleOrDefault() is RadioGroup asama) asama.EditValue = 0L;   // Tümü: tarihler açılır
         var (bas, bit) = (Bul<DateEdit>(form, "dtBaslangic"), Bul<DateEdit>(form, "dtBitis"));
         var bugun = DateTime.Today;
@@ -98,7 +101,7 @@ public class ListelerTests
         Assert.Equal(bugun.AddDays(3), bit.EditValue);
         bit.EditValue = bugun.AddDays(-10);
         Assert.Equal(bugun.AddDays(-10), bas.EditValue);
-    }
+    });
 
     [Theory]
     [InlineData(false, 2, 0, true, "Kapatıldı")]
@@ -115,11 +118,12 @@ public class ListelerTests
     [InlineData(1, false, "M001 0 3 0 0 Sevk et|M002 10 0 0 0 Planda var|M003 40 20 0 0 Sevk et")]
     // Planı olmayan yer: ihtiyaç üretilir; reçetedeki yarı mamul (şerbet) bir alt seviyede üretilir.
     [InlineData(2, true, "M001 0 0 5 0 Üretilecek|M003 40 0 40 0 Üretilecek|Y001 0 0 1 1 Üretilecek")]
-    public async Task Bekleyen_ihtiyac_siparis_stok_plan_ve_recete_zinciriyle_hesaplanir(long yer, bool sipariseGore, string beklenen)
+    public void Bekleyen_ihtiyac_siparis_stok_plan_ve_recete_zinciriyle_hesaplanir(long yer, bool sipariseGore, string beklenen)
     {
-        var liste = await new UretimIhtiyacService(TestDb.Fabrika).HesaplaAsync(yer,
+        // Eşzamanlı: async test xunit'i başka iş parçacığına taşır, ardından gelen ekran testleri orada sürer.
+        var liste = Task.Run(() => new UretimIhtiyacService(TestDb.Fabrika).HesaplaAsync(yer,
             [new GecerliLokasyon { Id = 1, Ad = "MERKEZ ÜRETİM", Rol = LokasyonRolu.Uretim },
-             new GecerliLokasyon { Id = 2, Ad = "KADIKÖY ŞUBE", Rol = LokasyonRolu.Satis, Besleyen = 1 }], sipariseGore);
+             new GecerliLokasyon { Id = 2, Ad = "KADIKÖY ŞUBE", Rol = LokasyonRolu.Satis, Besleyen = 1 }], sipariseGore)).GetAwaiter().GetResult();
         Assert.Equal(beklenen, string.Join("|", liste.OrderBy(i => i.Kod)
             .Select(i => $"{i.Kod} {i.Siparisten:0.#} {i.Sevk:0.#} {i.Uretilecek:0.#} {i.Seviye} {i.Durum}")));
     }
@@ -154,16 +158,27 @@ public class ListelerTests
     }
 
     /// <summary>
-    /// Formu açar ve ilk yüklemesini bekler. Ekranın await'leri <see cref="Bekle"/>'nin boşalttığı
+    /// Formu açar, ilk yüklemesini bekler ve işleri yapar. Ekranın await'leri <see cref="Bekle"/>'nin boşalttığı
     /// kuyruğa döner: Mono'nun WinForms bağlamı hep ilk arayüz iş parçacığına gönderir, xunit ise
     /// async testlerden sonra testleri başka iş parçacığında sürdürür.
     /// </summary>
-    private static T Ac<T>(T form) where T : Form
+    private static void Ekranda<T>(Func<T> olustur, Action<T> isler) where T : Form
     {
+        var (onceki, kendisi) = (SynchronizationContext.Current, WindowsFormsSynchronizationContext.AutoInstall);
+        WindowsFormsSynchronizationContext.AutoInstall = false;   // Mono her yeni denetimde kendi bağlamını kurardı
         SynchronizationContext.SetSynchronizationContext(Kuyruk);
-        form.Show();
-        Bekle(() => Alan<bool>(form, "_hazir"));
-        return form;
+        try
+        {
+            using var form = olustur();
+            form.Show();
+            Bekle(() => Alan<bool>(form, "_hazir"));
+            isler(form);
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(onceki);
+            WindowsFormsSynchronizationContext.AutoInstall = kendisi;
+        }
     }
 
     private static readonly IsKuyrugu Kuyruk = new();
