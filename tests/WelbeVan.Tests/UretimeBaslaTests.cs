@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Globalization;
 using System.Reflection;
 using Dapper;
 using DevExpress.XtraEditors;
@@ -93,6 +94,20 @@ public class UretimeBaslaTests
         }
     }
 
+    [Theory]
+    [InlineData(true, "2.5 3.1", 5.6, "2.5 3.1")] // tartımlar miktarı tutuyor: her tepsi bir parça
+    [InlineData(true, "2.5 3.1", 6, "6")]         // miktar elle değişmiş: tek parça
+    [InlineData(false, "3 4", 7, "7")]            // sayılan satır: tek parça
+    public void Havuz_parcalari_tartimlari_ancak_toplam_tutarsa_boler(bool tartili, string tartimlar, double miktar, string parcalar)
+    {
+        var satir = new UretimSatiri { Tartili = tartili, Miktar = (decimal)miktar, Tartimlar = tartimlar.Split(' ').Select(t => decimal.Parse(t, CultureInfo.InvariantCulture)).ToList() };
+        var sonuc = (List<SevkHavuzParcasi>)typeof(UretimeBaslaForm).GetMethod("HavuzParcalari", BindingFlags.NonPublic | BindingFlags.Static)!
+            .Invoke(null, [satir, "URT-1", "L1"])!;
+        Assert.Equal(parcalar, string.Join(" ", sonuc.Select(p => p.Miktar.ToString(CultureInfo.InvariantCulture))));
+        Assert.All(sonuc, p => Assert.Equal(("URT-1", "L1"), (p.BelgeNo, p.Lot)));
+        Assert.Equal(satir.Id + "-1", sonuc[0].Id);
+    }
+
     // ---- pencere sürücü ----
 
     /// <summary>
@@ -102,16 +117,18 @@ public class UretimeBaslaTests
     private static void Sur(Func<bool> bitti, params (string Pencere, Action<Form> Adim)[] adimlar)
     {
         var kuyruk = new Queue<(string Pencere, Action<Form> Adim)>(adimlar);
+        var suren = 0;
         using var zamanlayici = new System.Windows.Forms.Timer { Interval = 50 };
         zamanlayici.Tick += (_, _) =>
         {
-            if (kuyruk.Count == 0) return;
-            var ust = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            // Penceresi kapanmış bir adım hâlâ sürüyorsa (açan kod devam ediyor) bitmesi beklenir.
+            if (kuyruk.Count == 0 || suren > Application.OpenForms.Count - 1) return;
+            var ust = Application.OpenForms.Cast<Form>().Last();
             var (pencere, adim) = kuyruk.Peek();
-            if (ust == null || pencere != ust.GetType().Name && pencere != ust.GetType().Name + ":" + ust.Text) return;
+            if (pencere != ust.GetType().Name && pencere != ust.GetType().Name + ":" + ust.Text) return;
             kuyruk.Dequeue();
             // Adım yeni bir pencere açıp beklerken zamanlayıcı durmasın diye sonradan çalışır.
-            ust.BeginInvoke((Action)(() => adim(ust)));
+            ust.BeginInvoke((Action)(() => { suren++; try { adim(ust); } finally { suren--; } }));
         };
         zamanlayici.Start();
         Bekle(() => kuyruk.Count == 0 && bitti());
