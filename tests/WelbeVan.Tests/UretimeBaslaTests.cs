@@ -33,13 +33,14 @@ public class UretimeBaslaTests
         UretimeBaslaService.ListeyeEkle([new() { ReceteId = 202, StokId = 101, Urun = "Sütlaç", Birim = "ADET", Hedef = 10, PlanDetayId = detay, Kaynak = "Plan" }]);
         try
         {
+            FormBaglaminiKur();
             using var form = new UretimeBaslaForm();
             form.Show();
             var liste = Alan<BindingList<UretimSatiri>>(form, "_liste");
             Bekle(() => Alan<HashSet<long>>(form, "_planUrunleri").Count > 0);
             string? oncekiBelge = null;
 
-            Sur(() => liste.Count == 0 && Application.OpenForms.Count == 1,
+            Sur(() => liste.Count == 0,
                 ("UretimeBaslaForm", f => Cagir(f, "BarkodOkundu", "2710001000000")), // 13 hane: ürün ilk 7 haneden, dara 150 g
                 ("TartimForm", f => Tikla(f, "3", "btnTamam")),
                 ("UretimeBaslaForm", f => Cagir(f, "BarkodOkundu", "2710001")),
@@ -111,18 +112,31 @@ public class UretimeBaslaTests
     // ---- pencere sürücü ----
 
     /// <summary>
+    /// Application.Run'daki gibi await'ten sonrası bu iş parçacığında sürsün. Mono'nun
+    /// WindowsFormsSynchronizationContext'i her şeyi ilk kurulduğu iş parçacığındaki tek bir denetime
+    /// gönderir; başka bir test pencereyi havuz iş parçacığında açtıysa o denetim buraya alınır.
+    /// </summary>
+    private static void FormBaglaminiKur()
+    {
+        var denetim = new Control();
+        denetim.CreateControl();
+        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, denetim);
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+    }
+
+    /// <summary>
     /// Adımları sırayla, adı geçen pencere en üstte açıkken çalıştırır ("Tür" ya da "Tür:Başlık");
     /// hepsi bitip koşul sağlanınca döner.
     /// </summary>
     private static void Sur(Func<bool> bitti, params (string Pencere, Action<Form> Adim)[] adimlar)
     {
         var kuyruk = new Queue<(string Pencere, Action<Form> Adim)>(adimlar);
-        var suren = 0;
+        int suren = 0, acik = Application.OpenForms.Count; // başka testlerden kalan pencereler de sayılır
         using var zamanlayici = new System.Windows.Forms.Timer { Interval = 50 };
         zamanlayici.Tick += (_, _) =>
         {
             // Penceresi kapanmış bir adım hâlâ sürüyorsa (açan kod devam ediyor) bitmesi beklenir.
-            if (kuyruk.Count == 0 || suren > Application.OpenForms.Count - 1) return;
+            if (kuyruk.Count == 0 || suren > Application.OpenForms.Count - acik) return;
             var ust = Application.OpenForms.Cast<Form>().Last();
             var (pencere, adim) = kuyruk.Peek();
             if (pencere != ust.GetType().Name && pencere != ust.GetType().Name + ":" + ust.Text) return;
@@ -131,7 +145,7 @@ public class UretimeBaslaTests
             ust.BeginInvoke((Action)(() => { suren++; try { adim(ust); } finally { suren--; } }));
         };
         zamanlayici.Start();
-        Bekle(() => kuyruk.Count == 0 && bitti());
+        Bekle(() => kuyruk.Count == 0 && Application.OpenForms.Count == acik && bitti());
         Assert.Empty(kuyruk.Select(a => a.Pencere));
     }
 
