@@ -29,9 +29,13 @@ public partial class FormIconOptions
 
 public partial class XtraForm : Form
 {
+    /// <summary>Açık gri pencere zemini (Mono'nun bej sistem renginin yerine).</summary>
+    internal static readonly Color Zemin = Color.FromArgb(245, 245, 245);
+
     public XtraForm()
     {
         IconOptions = new FormIconOptions(this);
+        BackColor = Zemin;
         Appearance.Degisti += (_, _) => Appearance.Uygula(this);
     }
     public FormIconOptions IconOptions { get; }
@@ -44,15 +48,21 @@ public partial class XtraForm : Form
 
 internal static class Olcek
 {
-    internal static int Cihaza(Control c, int deger)
+    /// <summary>Ekranın 96 dpi'ye oranı; bir kez okunur (denetimin tutamacını erkenden oluşturmamak için).</summary>
+    private static readonly float Oran = EkranOrani();
+
+    private static float EkranOrani()
     {
-        using var g = c.CreateGraphics();
-        return (int)Math.Round(deger * g.DpiX / 96f);
+        try { using var g = Graphics.FromHwnd(IntPtr.Zero); return g.DpiX / 96f; }
+        catch (Exception) { return 1f; }
     }
+
+    internal static int Cihaza(Control c, int deger) => (int)Math.Round(deger * Oran);
 }
 
 public partial class XtraUserControl : UserControl
 {
+    public XtraUserControl() { BackColor = XtraForm.Zemin; }
     public UserLookAndFeel LookAndFeel { get; } = new();
 }
 
@@ -87,11 +97,50 @@ public partial class LabelControl : Label
     private void Boyla()
     {
         if (_boyutModu != LabelAutoSizeMode.Vertical) return;
-        var olcu = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, Font, new Size(Math.Max(1, Width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak);
+        var metin = AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text.Replace("<br>", "\n"), "<[^>]+>", "") : Text;
+        var olcu = TextRenderer.MeasureText(metin.Length == 0 ? " " : metin, Font, new Size(Math.Max(1, Width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak);
         Height = olcu.Height + Padding.Vertical;
     }
 
     protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Boyla(); }
+
+    private static readonly System.Text.RegularExpressions.Regex Etiket =
+        new(@"<(/?)(color|b)(?:=([^>]*))?>|(\n|[^<\n]+|<)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+    /// <summary>AllowHtmlString: &lt;color=..&gt;, &lt;b&gt; ve &lt;br&gt; işaretli metni kelime kelime sararak yazar.</summary>
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        if (!AllowHtmlString) { base.OnPaint(e); return; }
+        int x = Padding.Left, y = Padding.Top;
+        var renkler = new Stack<Color>();
+        int kalin = 0;
+        using var kalinYazi = new Font(Font, FontStyle.Bold);
+        foreach (System.Text.RegularExpressions.Match m in Etiket.Matches(Text.Replace("<br>", "\n").Replace("\r", "")))
+        {
+            if (m.Groups[2].Success)
+            {
+                bool kapanis = m.Groups[1].Value == "/";
+                if (m.Groups[2].Value.Equals("b", StringComparison.OrdinalIgnoreCase)) kalin += kapanis ? -1 : 1;
+                else if (kapanis) { if (renkler.Count > 0) renkler.Pop(); }
+                else renkler.Push(Renk(m.Groups[3].Value));
+                continue;
+            }
+            if (m.Value == "\n") { x = Padding.Left; y += Font.Height; continue; }
+            var yazi = kalin > 0 ? kalinYazi : Font;
+            foreach (var kelime in System.Text.RegularExpressions.Regex.Split(m.Value, "(?<= )"))
+            {
+                int w = TextRenderer.MeasureText(e.Graphics, kelime, yazi, Size.Empty, TextFormatFlags.NoPadding).Width;
+                if (x + w > Width - Padding.Right && x > Padding.Left) { x = Padding.Left; y += Font.Height; }
+                TextRenderer.DrawText(e.Graphics, kelime, yazi, new Point(x, y), renkler.Count > 0 ? renkler.Peek() : ForeColor, TextFormatFlags.NoPadding);
+                x += w;
+            }
+        }
+    }
+
+    private Color Renk(string ad)
+    {
+        try { return ColorTranslator.FromHtml(ad.Trim()); } catch (Exception) { return ForeColor; }
+    }
     protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); Boyla(); }
     protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); if (_boyutModu == LabelAutoSizeMode.Vertical) Boyla(); }
 }
@@ -113,7 +162,7 @@ public partial class SimpleButton : Button
     {
         FlatStyle = FlatStyle.Flat;
         FlatAppearance.BorderColor = Color.Silver;
-        BackColor = SystemColors.Control;
+        BackColor = Color.FromArgb(230, 230, 230);
         UseVisualStyleBackColor = false;
         Appearance.Degisti += (_, _) => Uygula();
         AppearanceHovered.Degisti += (_, _) => Uygula();
@@ -150,7 +199,8 @@ public partial class SimpleButton : Button
             ImageAlignToText.LeftCenter or ImageAlignToText.LeftTop or ImageAlignToText.LeftBottom => (ContentAlignment.MiddleLeft, TextImageRelation.ImageBeforeText),
             ImageAlignToText.RightCenter or ImageAlignToText.RightTop or ImageAlignToText.RightBottom => (ContentAlignment.MiddleRight, TextImageRelation.TextBeforeImage),
             ImageAlignToText.BottomCenter or ImageAlignToText.BottomLeft or ImageAlignToText.BottomRight => (ContentAlignment.BottomCenter, TextImageRelation.TextAboveImage),
-            _ => (ContentAlignment.TopCenter, TextImageRelation.ImageAboveText),
+            ImageAlignToText.TopCenter or ImageAlignToText.TopLeft or ImageAlignToText.TopRight => (ContentAlignment.TopCenter, TextImageRelation.ImageAboveText),
+            _ => (ContentAlignment.MiddleLeft, TextImageRelation.ImageBeforeText),
         };
     }
 }
