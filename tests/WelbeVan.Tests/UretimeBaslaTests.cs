@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Globalization;
 using System.Reflection;
 using Dapper;
 using DevExpress.XtraEditors;
@@ -32,13 +33,14 @@ public class UretimeBaslaTests
         UretimeBaslaService.ListeyeEkle([new() { ReceteId = 202, StokId = 101, Urun = "Sütlaç", Birim = "ADET", Hedef = 10, PlanDetayId = detay, Kaynak = "Plan" }]);
         try
         {
+            FormBaglaminiKur();
             using var form = new UretimeBaslaForm();
             form.Show();
             var liste = Alan<BindingList<UretimSatiri>>(form, "_liste");
             Bekle(() => Alan<HashSet<long>>(form, "_planUrunleri").Count > 0);
             string? oncekiBelge = null;
 
-            Sur(() => liste.Count == 0 && Application.OpenForms.Count == 1,
+            Sur(() => liste.Count == 0,
                 ("UretimeBaslaForm", f => Cagir(f, "BarkodOkundu", "2710001000000")), // 13 hane: ürün ilk 7 haneden, dara 150 g
                 ("TartimForm", f => Tikla(f, "3", "btnTamam")),
                 ("UretimeBaslaForm", f => Cagir(f, "BarkodOkundu", "2710001")),
@@ -93,7 +95,34 @@ public class UretimeBaslaTests
         }
     }
 
+    [Theory]
+    [InlineData(true, "2.5 3.1", 5.6, "2.5 3.1")] // tartımlar miktarı tutuyor: her tepsi bir parça
+    [InlineData(true, "2.5 3.1", 6, "6")]         // miktar elle değişmiş: tek parça
+    [InlineData(false, "3 4", 7, "7")]            // sayılan satır: tek parça
+    public void Havuz_parcalari_tartimlari_ancak_toplam_tutarsa_boler(bool tartili, string tartimlar, double miktar, string parcalar)
+    {
+        var satir = new UretimSatiri { Tartili = tartili, Miktar = (decimal)miktar, Tartimlar = tartimlar.Split(' ').Select(t => decimal.Parse(t, CultureInfo.InvariantCulture)).ToList() };
+        var sonuc = (List<SevkHavuzParcasi>)typeof(UretimeBaslaForm).GetMethod("HavuzParcalari", BindingFlags.NonPublic | BindingFlags.Static)!
+            .Invoke(null, [satir, "URT-1", "L1"])!;
+        Assert.Equal(parcalar, string.Join(" ", sonuc.Select(p => p.Miktar.ToString(CultureInfo.InvariantCulture))));
+        Assert.All(sonuc, p => Assert.Equal(("URT-1", "L1"), (p.BelgeNo, p.Lot)));
+        Assert.Equal(satir.Id + "-1", sonuc[0].Id);
+    }
+
     // ---- pencere sürücü ----
+
+    /// <summary>
+    /// Application.Run'daki gibi await'ten sonrası bu iş parçacığında sürsün. Mono'nun
+    /// WindowsFormsSynchronizationContext'i her şeyi ilk kurulduğu iş parçacığındaki tek bir denetime
+    /// gönderir; başka bir test pencereyi havuz iş parçacığında açtıysa o denetim buraya alınır.
+    /// </summary>
+    private static void FormBaglaminiKur()
+    {
+        var denetim = new Control();
+        denetim.CreateControl();
+        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, denetim);
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+    }
 
     /// <summary>
     /// Adımları sırayla, adı geçen pencere en üstte açıkken çalıştırır ("Tür" ya da "Tür:Başlık");
@@ -102,19 +131,21 @@ public class UretimeBaslaTests
     private static void Sur(Func<bool> bitti, params (string Pencere, Action<Form> Adim)[] adimlar)
     {
         var kuyruk = new Queue<(string Pencere, Action<Form> Adim)>(adimlar);
+        int suren = 0, acik = Application.OpenForms.Count; // başka testlerden kalan pencereler de sayılır
         using var zamanlayici = new System.Windows.Forms.Timer { Interval = 50 };
         zamanlayici.Tick += (_, _) =>
         {
-            if (kuyruk.Count == 0) return;
-            var ust = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
+            // Penceresi kapanmış bir adım hâlâ sürüyorsa (açan kod devam ediyor) bitmesi beklenir.
+            if (kuyruk.Count == 0 || suren > Application.OpenForms.Count - acik) return;
+            var ust = Application.OpenForms.Cast<Form>().Last();
             var (pencere, adim) = kuyruk.Peek();
-            if (ust == null || pencere != ust.GetType().Name && pencere != ust.GetType().Name + ":" + ust.Text) return;
+            if (pencere != ust.GetType().Name && pencere != ust.GetType().Name + ":" + ust.Text) return;
             kuyruk.Dequeue();
             // Adım yeni bir pencere açıp beklerken zamanlayıcı durmasın diye sonradan çalışır.
-            ust.BeginInvoke((Action)(() => adim(ust)));
+            ust.BeginInvoke((Action)(() => { suren++; try { adim(ust); } finally { suren--; } }));
         };
         zamanlayici.Start();
-        Bekle(() => kuyruk.Count == 0 && bitti());
+        Bekle(() => kuyruk.Count == 0 && Application.OpenForms.Count == acik && bitti());
         Assert.Empty(kuyruk.Select(a => a.Pencere));
     }
 
