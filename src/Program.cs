@@ -174,7 +174,7 @@ internal static class HighDpiUyumu
         public static bool SetHighDpiMode(HighDpiMode mod)
         {
             try { return SetProcessDPIAware(); }
-            catch (DllNotFoundException) { return false; }
+            catch (TypeLoadException) { return false; } // DllNotFound / EntryPointNotFound
         }
     }
 

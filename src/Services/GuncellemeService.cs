@@ -126,6 +126,9 @@ public static class GuncellemeService
 
     public static void KurulumuBaslat(string msi)
     {
+        // powershell.exe ve msiexec yalnız Windows'ta var (Mono/Linux'ta indirme yapılır, kurulum yapılamaz).
+        if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            throw new PlatformNotSupportedException("Kurulum Windows ister (powershell.exe, msiexec). İndirilen paket: " + msi);
         Directory.CreateDirectory(Klasor);
         File.Delete(SonucDosyasi);     // eski sonuç yeni kurulumdan önce okunmasın
         var calisan = Environment.ProcessPath ?? System.Windows.Forms.Application.ExecutablePath;
