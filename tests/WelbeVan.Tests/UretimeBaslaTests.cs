@@ -116,7 +116,7 @@ public class UretimeBaslaTests
     /// WindowsFormsSynchronizationContext'i her şeyi ilk kurulduğu iş parçacığındaki tek bir denetime
     /// gönderir; başka bir test pencereyi havuz iş parçacığında açtıysa o denetim buraya alınır.
     /// </summary>
-    private static void FormBaglaminiKur()
+    internal static void FormBaglaminiKur()
     {
         var denetim = new Control();
         denetim.CreateControl();
@@ -128,7 +128,7 @@ public class UretimeBaslaTests
     /// Adımları sırayla, adı geçen pencere en üstte açıkken çalıştırır ("Tür" ya da "Tür:Başlık");
     /// hepsi bitip koşul sağlanınca döner.
     /// </summary>
-    private static void Sur(Func<bool> bitti, params (string Pencere, Action<Form> Adim)[] adimlar)
+    internal static void Sur(Func<bool> bitti, params (string Pencere, Action<Form> Adim)[] adimlar)
     {
         var kuyruk = new Queue<(string Pencere, Action<Form> Adim)>(adimlar);
         int suren = 0, acik = Application.OpenForms.Count; // başka testlerden kalan pencereler de sayılır
@@ -149,20 +149,20 @@ public class UretimeBaslaTests
         Assert.Empty(kuyruk.Select(a => a.Pencere));
     }
 
-    private static void Bekle(Func<bool> kosul)
+    internal static void Bekle(Func<bool> kosul)
     {
         var son = DateTime.Now.AddSeconds(60);
         while (!kosul() && DateTime.Now < son) { Application.DoEvents(); Thread.Sleep(10); }
     }
 
-    private static T Alan<T>(object o, string ad) =>
+    internal static T Alan<T>(object o, string ad) =>
         (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(o)!;
 
-    private static void Cagir(Form f, string metot, params object[] degerler) =>
+    internal static void Cagir(Form f, string metot, params object[] degerler) =>
         f.GetType().GetMethod(metot, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(f, degerler);
 
     /// <summary>"btn…" alanındaki düğmeye, diğerlerinde formun numpad tuşuna basar.</summary>
-    private static void Tikla(Form f, params string[] tuslar)
+    internal static void Tikla(Form f, params string[] tuslar)
     {
         foreach (var t in tuslar)
         {
