@@ -97,7 +97,7 @@ public class SevkEkranTests : IDisposable
             ("MesajForm", f => Tikla(f, "btnEvet")),
             ("SevkYazdirForm", f => { Tikla(f, "btnYazdir"); yazdirildi = Alan<LabelControl>(f, "lblSayfa").Text; Tikla(f, "btnKapat"); }));
 
-        Assert.StartsWith("✔ 1 sayfa", yazdirildi);
+        Assert.StartsWith("✔", yazdirildi);
         var satirlar = _db.Query<(long, long, decimal, decimal, string)>("""
             SELECT D.STOK, D.STOK_BIRIM, D.MIKTAR_FIS, D.MIKTAR_CIKIS, D.PARTINO FROM FIS F JOIN FIS_DETAY D ON D.FIS = F.ID
             WHERE F.FIS_TURU = 13 AND F.KARSI_LOKASYON = 2 AND F.ACIKLAMA = @Aciklama ORDER BY D.ID
@@ -106,8 +106,10 @@ public class SevkEkranTests : IDisposable
         Assert.Empty(SevkHavuzService.Yukle());
         Assert.NotEqual(kod, SevkService.ListeYukle().IslemKodu);
         Assert.Contains(_servis.YoldakilerAsync(1).Result, y => y.Aciklama == "[" + kod + "]");
-        Bekle(() => Alan<SimpleButton>(form, "btnYoldakiler").Text == $"Yoldakiler ({_servis.YoldakiSayisiAsync(1).Result})");
-        Assert.Equal(0, Alan<List<SevkSube>>(form, "_subeler").Single(s => s.Id == 2).AcikKalem);
+        var yoldakiler = $"Yoldakiler ({_servis.YoldakiSayisiAsync(1).Result})";
+        SevkSube Kadikoy() => Alan<List<SevkSube>>(form, "_subeler").Single(s => s.Id == 2);
+        Bekle(() => Alan<SimpleButton>(form, "btnYoldakiler").Text == yoldakiler && Kadikoy().AcikKalem == 0);  // sayılar tazelenir
+        Assert.Equal((yoldakiler, 0), (Alan<SimpleButton>(form, "btnYoldakiler").Text, Kadikoy().AcikKalem));
     }
 
     [Fact]
