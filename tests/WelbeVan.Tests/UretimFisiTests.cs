@@ -11,7 +11,7 @@ namespace WelbeVan.Tests;
 /// </summary>
 public class UretimFisiTests
 {
-    private sealed class Kurulum : IDisposable
+    internal sealed class Kurulum : IDisposable
     {
         public readonly long Lokasyon, Recete, PlanDetay, Plan;
 

@@ -10,27 +10,23 @@ using WelbeVan.Services;
 namespace WelbeVan.Tests;
 
 /// <summary>
-/// Üretime Başla ekranı stand-in'de, Xvfb altında: açılan pencereler sırayla sürülür. Test kendi
-/// lokasyonunu ve bugünkü planını (Sütlaç 10 adet) kurar, sonunda siler.
+/// Üretime Başla ekranı stand-in'de, Xvfb altında: açılan pencereler sırayla sürülür.
 /// </summary>
 public class UretimeBaslaTests
 {
     [Fact]
     public void Barkodla_tartilir_plan_satiri_sayilir_uret_havuza_atar_kesilmis_fisi_tekrar_kesmez()
     {
-        using var c = TestDb.Fabrika.Olustur();
-        long Ekle(string sql, object? p = null) => c.ExecuteScalar<long>(sql + "; SELECT CAST(SCOPE_IDENTITY() AS BIGINT)", p);
-        var lok = Ekle("INSERT INTO LOKASYON (AD, AKTIF) VALUES (N'TEST İSTASYON', 1)");
-        var plan = Ekle("INSERT INTO URETIM_PLAN (TARIH, LOKASYON, AKTIF) VALUES (GETDATE(), @lok, 1)", new { lok });
-        var detay = Ekle("INSERT INTO URETIM_PLAN_DETAY (URETIM_PLAN, FK_RECETE, MIKTAR) VALUES (@plan, 202, 10)", new { plan });
+        using var k = new UretimFisiTests.Kurulum(); // lokasyon, bugünkü plan: Sütlaç reçetesinden 10 adet
+        var lok = k.Lokasyon;
         SakliYordamService.OlusturAsync(TestDb.Config).GetAwaiter().GetResult();
         AppState.Baslat(new ConfigService(TestDb.ConfigYolu));
-        (AppState.Config.VarsayilanLokasyon, AppState.Config.BelgeSeri) = (lok, "TSU-");
+        (AppState.Config.VarsayilanLokasyon, AppState.Config.BelgeSeri) = (lok, "TST-");
         AppState.Kullanici = new Kullanici { Cari = 10, AdSoyad = "Ayşe Usta" };
         YetkiService.Kaydet(new YetkiAyarlari { Varsayilan = { [nameof(YetkiIslemi.YetersizHammadde)] = YetkiSeviyesi.Serbest } });
         File.Delete(SevkHavuzService.DosyaYolu);
         File.Delete(UretimeBaslaService.DosyaYolu);
-        UretimeBaslaService.ListeyeEkle([new() { ReceteId = 202, StokId = 101, Urun = "Sütlaç", Birim = "ADET", Hedef = 10, PlanDetayId = detay, Kaynak = "Plan" }]);
+        UretimeBaslaService.ListeyeEkle([new() { ReceteId = k.Recete, StokId = 101, Urun = "Sütlaç", Birim = "ADET", Hedef = 10, PlanDetayId = k.PlanDetay, Kaynak = "Plan" }]);
         try
         {
             FormBaglaminiKur();
@@ -49,7 +45,7 @@ public class UretimeBaslaTests
                 {
                     // Önceki bir ÜRET baklava satırının fişini kesmiş, sonra yarıda kalmış olsun.
                     oncekiBelge = UretimeBaslaService.FisOlusturAsync(TestDb.Fabrika, new UretimFisiIstegi
-                        { ReceteId = 200, Lokasyon = lok, UretimMiktari = 3.85m, KodPc = 1, Kullanici = 10, Seri = "TSU-", Aciklama = $"[{liste[1].Id}]" })
+                        { ReceteId = 200, Lokasyon = lok, UretimMiktari = 3.85m, KodPc = 1, Kullanici = 10, Seri = "TST-", Aciklama = $"[{liste[1].Id}]" })
                         .GetAwaiter().GetResult().BelgeNo;
                     Alan<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvListe").FocusedRowHandle = 0;
                     Tikla(f, "btnTart");
@@ -62,15 +58,16 @@ public class UretimeBaslaTests
                 ("MesajForm:Üret + Sevk Havuzu", f => Tikla(f, "btnEvet")),
                 ("SevkYazdirForm", f => Tikla(f, "btnKapat")));
 
+            using var c = TestDb.Fabrika.Olustur();
             var fisler = c.Query<(string BelgeNo, string Aciklama, long Personel, long Proje, decimal Miktar)>("""
                 SELECT F.BELGENO, F.ACIKLAMA, F.CARI_PERSONEL, F.PROJE, D.MIKTAR_GIRIS FROM FIS F
                 JOIN FIS_DETAY D ON D.FIS = F.ID AND D.URETILENMI = 1 WHERE F.LOKASYON = @lok AND F.FIS_TURU = 24 ORDER BY F.ID
                 """, new { lok }).ToList();
             Assert.Equal(2, fisler.Count); // baklavanın fişi ikinci kez kesilmedi
             var sutlac = fisler[1];
-            Assert.Matches($@"^Acil \[[0-9A-F]{{10}}\] \[P:{detay}\]$", sutlac.Aciklama);
+            Assert.Matches($@"^Acil \[[0-9A-F]{{10}}\] \[P:{k.PlanDetay}\]$", sutlac.Aciklama);
             Assert.Equal((10L, 75916L, 10m), (sutlac.Personel, sutlac.Proje, sutlac.Miktar));
-            Assert.Equal(10m, new UretimPlanService(TestDb.Fabrika).SatirlarAsync(plan).Result.Single().Uretilen);
+            Assert.Equal(10m, new UretimPlanService(TestDb.Fabrika).SatirlarAsync(k.Plan).Result.Single().Uretilen);
             Assert.Equal([(10m, sutlac.BelgeNo), (2.85m, oncekiBelge!), (1m, oncekiBelge!)],
                 SevkHavuzService.Yukle().Select(p => (p.Miktar, p.BelgeNo)));                // tartılan her tepsi ayrı parça
             Assert.Empty(UretimeBaslaService.ListeYukle());
@@ -82,16 +79,6 @@ public class UretimeBaslaTests
             File.Delete(YetkiService.DosyaYolu);
             typeof(YetkiService).GetField("_ayar", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
             AppState.Kullanici = null;
-            c.Execute("""
-                DELETE FROM FIS_RECETE WHERE FIS IN (SELECT ID FROM FIS WHERE LOKASYON = @lok);
-                DELETE FROM FIS_DETAY WHERE FIS IN (SELECT ID FROM FIS WHERE LOKASYON = @lok);
-                DELETE FROM FIS WHERE LOKASYON = @lok;
-                DELETE FROM RECETE_URETIM_SUREC WHERE LOKASYON = @lok;
-                DELETE FROM URETIM_PLAN_DETAY WHERE URETIM_PLAN = @plan;
-                DELETE FROM URETIM_PLAN WHERE ID = @plan;
-                DELETE FROM LOKASYON WHERE ID = @lok;
-                DELETE FROM BELGE_SERI WHERE SERI = 'TSU-';
-                """, new { lok, plan });
         }
     }
 
