@@ -67,6 +67,7 @@ public class SevkBaskiServiceTests
 
         SevkBaskiService.AyarKaydet(ayar);
         var okunan = SevkBaskiService.AyarYukle();
+        File.Delete(SevkBaskiService.AyarDosyasi);
 
         Assert.Equal(("sevk-fis-80-ozet", "uretim-fis-80", 2, EtiketAdetModu.SatirBasinaSabit, 5),
             (okunan.SonTasarim, okunan.SonUretimTasarim, okunan.FisKopya, okunan.EtiketModu, okunan.EtiketAdet));
