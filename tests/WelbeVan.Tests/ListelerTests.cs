@@ -1,4 +1,3 @@
-using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -8,16 +7,19 @@ using DevExpress.XtraTab;
 using WelbeVan.Forms;
 using WelbeVan.Models;
 using WelbeVan.Services;
+using static WelbeVan.Tests.UretimeBaslaTests;
 
 namespace WelbeVan.Tests;
 
 /// <summary>Liste ve rapor ekranları, SQL Server stand-in'indeki demo verisiyle, Xvfb altında.</summary>
 public class ListelerTests
 {
-    static ListelerTests()
+    static ListelerTests() => TestDb.DemoyuYukle();
+
+    public ListelerTests()
     {
-        TestDb.DemoyuYukle();
         AppState.Baslat(new ConfigService(TestDb.ConfigYolu));
+        FormBaglaminiKur();
     }
 
     [Fact]
@@ -29,25 +31,23 @@ public class ListelerTests
         int sayfa = yazici.GetFiles("page-*.png").Length;
         try
         {
-            Ekranda(() => new RaporlarForm(), form =>
+            using var form = Ac(new RaporlarForm());
+            Bul<SimpleButton>(form, "btnSon7Gun").PerformClick();
+            var sekmeler = Bul<XtraTabControl>(form, "tabRaporlar");
+            foreach (XtraTabPage s in sekmeler.TabPages)
             {
-                Bul<SimpleButton>(form, "btnSon7Gun").PerformClick();
-                var sekmeler = Bul<XtraTabControl>(form, "tabRaporlar");
-                foreach (XtraTabPage s in sekmeler.TabPages)
-                {
-                    sekmeler.SelectedTabPage = s;
-                    var gv = (GridView)((GridControl)s.Controls[0]).MainView!;
-                    Bekle(() => gv.RowCount > 0);
-                    Assert.True(gv.RowCount > 0, s.Text + ": " + Bul<LabelControl>(form, "lblDurum").Text);
-                    var tur = gv.GetRow(0)!.GetType();
-                    Assert.All(gv.Columns, k => Assert.NotNull(tur.GetProperty(k.FieldName)));
-                }
-                Sur(() => Bul<SimpleButton>(form, "btnYazdir").PerformClick(), ("PrintPreviewFormEx", p =>
-                {
-                    ((PrintPreviewFormEx)p).MainMenu.Items.OfType<ToolStripButton>().First(b => b.Text == "Yazdır").PerformClick();
-                    p.Close();
-                }));
-            });
+                sekmeler.SelectedTabPage = s;
+                var gv = (GridView)((GridControl)s.Controls[0]).MainView!;
+                Bekle(() => gv.RowCount > 0);
+                Assert.True(gv.RowCount > 0, s.Text + ": " + Bul<LabelControl>(form, "lblDurum").Text);
+                var tur = gv.GetRow(0)!.GetType();
+                Assert.All(gv.Columns, k => Assert.NotNull(tur.GetProperty(k.FieldName)));
+            }
+            Sur(() => true, ("RaporlarForm", f => Bul<SimpleButton>(f, "btnYazdir").PerformClick()), ("PrintPreviewFormEx", p =>
+            {
+                ((PrintPreviewFormEx)p).MainMenu.Items.OfType<ToolStripButton>().First(b => b.Text == "Yazdır").PerformClick();
+                p.Close();
+            }));
             Assert.True(yazici.GetFiles("page-*.png").Length > sayfa);   // sayfa sayısı o anki lotlara göre
         }
         finally
@@ -63,14 +63,12 @@ public class ListelerTests
         File.Delete(UretimeBaslaService.DosyaYolu);
         try
         {
-            Ekranda(() => new UretimPlanListesiForm(), form =>
-            {
-                Bekle(() => Bul<GridControl>(form, "gridSatir").MainView is GridView { RowCount: 3 });
-                for (int i = 0; i < 2; i++)
-                    Sur(() => Bul<SimpleButton>(form, "btnUret").PerformClick(),
-                        ("MesajForm", f => Bul<SimpleButton>(f, "btnTamam").PerformClick()),   // onaysız sipariş: yetki yok
-                        ("MesajForm", f => Bul<SimpleButton>(f, "btnHayir").PerformClick()));  // Üretime Başla açılmasın
-            });
+            using var form = Ac(new UretimPlanListesiForm());
+            Bekle(() => Bul<GridControl>(form, "gridSatir").MainView is GridView { RowCount: 3 });
+            for (int i = 0; i < 2; i++)
+                Sur(() => true, ("UretimPlanListesiForm", f => Bul<SimpleButton>(f, "btnUret").PerformClick()),
+                    ("MesajForm", f => Bul<SimpleButton>(f, "btnTamam").PerformClick()),   // onaysız sipariş: yetki yok
+                    ("MesajForm", f => Bul<SimpleButton>(f, "btnHayir").PerformClick()));  // Üretime Başla açılmasın
             Assert.Equal([(310L, 35m), (311L, 100m)], UretimeBaslaService.ListeYukle().Select(s => (s.PlanDetayId!.Value, s.Hedef!.Value)));
         }
         finally
@@ -86,8 +84,9 @@ public class ListelerTests
     [InlineData(typeof(UretimSurecTakibiForm))]
     [InlineData(typeof(LokasyonTalepListesiForm))]
     [InlineData(typeof(RaporlarForm))]
-    public void Tarih_dugmeleri_araligi_kurar_ters_aralik_duzeltilir(Type ekran) => Ekranda(() => (Form)Activator.CreateInstance(ekran)!, form =>
+    public void Tarih_dugmeleri_araligi_kurar_ters_aralik_duzeltilir(Type ekran)
     {
+        using var form = Ac((Form)Activator.CreateInstance(ekran)!);
         if (form.Controls.Find("rgAsama", true).SingleOrDefault() is RadioGroup asama) asama.EditValue = 0L;   // Tümü: tarihler açılır
         var (bas, bit) = (Bul<DateEdit>(form, "dtBaslangic"), Bul<DateEdit>(form, "dtBitis"));
         var bugun = DateTime.Today;
@@ -101,7 +100,7 @@ public class ListelerTests
         Assert.Equal(bugun.AddDays(3), bit.EditValue);
         bit.EditValue = bugun.AddDays(-10);
         Assert.Equal(bugun.AddDays(-10), bas.EditValue);
-    });
+    }
 
     [Theory]
     [InlineData(false, 2, 0, true, "Kapatıldı")]
@@ -136,68 +135,13 @@ public class ListelerTests
         Assert.Equal(beklenen, new UretimIhtiyaci { OnaysizSiparis = 30, KabulsuzSiparis = 20, OnaysizKabulsuzSiparis = 10 }
             .EngelliSiparis(onaysizIzni, kabulsuzIzni));
 
-    // ---- pencere sürücü ----
-
-    /// <summary>İşi başlatır; sonra adı geçen pencere her açıldığında sıradaki adımı ona uygular, hepsi bitene dek bekler.</summary>
-    private static void Sur(Action basla, params (string Pencere, Action<Form> Adim)[] adimlar)
+    /// <summary>Ekranı açar ve ilk yüklemesinin bitmesini bekler.</summary>
+    private static T Ac<T>(T form) where T : Form
     {
-        var kuyruk = new Queue<(string Pencere, Action<Form> Adim)>(adimlar);
-        var gorulen = new HashSet<Form>();
-        using var zamanlayici = new System.Windows.Forms.Timer { Interval = 50 };
-        zamanlayici.Tick += (_, _) =>
-        {
-            var ust = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible);
-            if (kuyruk.Count == 0 || ust == null || ust.GetType().Name != kuyruk.Peek().Pencere || !gorulen.Add(ust)) return;
-            var adim = kuyruk.Dequeue().Adim;
-            ust.BeginInvoke((Action)(() => adim(ust)));
-        };
-        zamanlayici.Start();
-        basla();
-        Bekle(() => kuyruk.Count == 0 && gorulen.All(f => !f.Visible));
-        Assert.Empty(kuyruk.Select(a => a.Pencere));
-    }
-
-    /// <summary>
-    /// Formu açar, ilk yüklemesini bekler ve işleri yapar. Ekranın await'leri <see cref="Bekle"/>'nin boşalttığı
-    /// kuyruğa döner: Mono'nun WinForms bağlamı hep ilk arayüz iş parçacığına gönderir, xunit ise
-    /// async testlerden sonra testleri başka iş parçacığında sürdürür.
-    /// </summary>
-    private static void Ekranda<T>(Func<T> olustur, Action<T> isler) where T : Form
-    {
-        var (onceki, kendisi) = (SynchronizationContext.Current, WindowsFormsSynchronizationContext.AutoInstall);
-        WindowsFormsSynchronizationContext.AutoInstall = false;   // Mono her yeni denetimde kendi bağlamını kurardı
-        SynchronizationContext.SetSynchronizationContext(Kuyruk);
-        try
-        {
-            using var form = olustur();
-            form.Show();
-            Bekle(() => Alan<bool>(form, "_hazir"));
-            isler(form);
-        }
-        finally
-        {
-            SynchronizationContext.SetSynchronizationContext(onceki);
-            WindowsFormsSynchronizationContext.AutoInstall = kendisi;
-        }
-    }
-
-    private static readonly IsKuyrugu Kuyruk = new();
-
-    private sealed class IsKuyrugu : SynchronizationContext
-    {
-        private readonly System.Collections.Concurrent.ConcurrentQueue<(SendOrPostCallback, object?)> _isler = new();
-        public override void Post(SendOrPostCallback d, object? state) => _isler.Enqueue((d, state));
-        public void Bosalt() { while (_isler.TryDequeue(out var i)) i.Item1(i.Item2); }
-    }
-
-    private static void Bekle(Func<bool> kosul)
-    {
-        var son = DateTime.Now.AddSeconds(60);
-        while (!kosul() && DateTime.Now < son) { Application.DoEvents(); Kuyruk.Bosalt(); Thread.Sleep(10); }
+        form.Show();
+        Bekle(() => Alan<bool>(form, "_hazir"));
+        return form;
     }
 
     private static T Bul<T>(Control kok, string ad) where T : Control => (T)kok.Controls.Find(ad, true).Single();
-
-    private static T Alan<T>(object o, string ad) =>
-        (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(o)!;
 }
