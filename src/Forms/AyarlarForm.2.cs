@@ -637,6 +637,9 @@ namespace WelbeVan.Forms
             // The program restarts so that every service picks up the new configuration.
             // _kaydedildi is set just before this.
             Application.Restart();
+            // Mono: Application.Exit leaves the main menu's modal loop waiting with every form
+            // closed, so this copy would stay on hidden; the new one is already started.
+            Environment.Exit(0);
         }
 
         /// <summary>
