@@ -450,7 +450,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // ---- yenileme ----
 
-        public void RefreshData() => KaynakDegisti();
+        // Mono: sütunları bir hücrenin kaydı içinde (CellValueChanged → RefreshData) yeniden kurmak tabloyu bozar; düzenleme bitince kurulur.
+        public void RefreshData()
+        {
+            if (_izgara?.Tablo is { IsCurrentCellInEditMode: true, IsHandleCreated: true } t) t.BeginInvoke(new Action(() => { t.EndEdit(); KaynakDegisti(); }));
+            else KaynakDegisti();
+        }
         public void RefreshRow(int rowHandle) { if (_izgara != null && rowHandle >= 0 && rowHandle < _izgara.Tablo.RowCount) _izgara.Tablo.InvalidateRow(rowHandle); }
         public void LayoutChanged() => Kur();
         public void BestFitColumns() => _izgara?.Tablo.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
