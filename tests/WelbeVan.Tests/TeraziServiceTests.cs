@@ -28,10 +28,10 @@ public class TeraziServiceTests
     [InlineData(20, false)]
     public void Bayraksiz_okuma_pencerede_tolerans_icindeyse_stabil(int salinimGram, bool beklenen)
     {
-        var terazi = new TeraziService(new TeraziConfig { StabilSureMs = 200, StabilToleransGram = 5 });
+        var terazi = new TeraziService(new TeraziConfig { StabilSureMs = 1000, StabilToleransGram = 5 });
         TeraziOkuma? son = null;
         var sure = Stopwatch.StartNew();
-        for (var i = 0; sure.ElapsedMilliseconds < 300; i++, Thread.Sleep(5))
+        for (var i = 0; sure.ElapsedMilliseconds < 1300; i++, Thread.Sleep(5))
             son = terazi.Coz($"{12340 + i % 2 * salinimGram} g");
         Assert.Equal(beklenen, son!.Stabil);
 
