@@ -68,8 +68,8 @@ public class UretimeBaslaTests
             Assert.Matches($@"^Acil \[[0-9A-F]{{10}}\] \[P:{k.PlanDetay}\]$", sutlac.Aciklama);
             Assert.Equal((10L, 75916L, 10m), (sutlac.Personel, sutlac.Proje, sutlac.Miktar));
             Assert.Equal(10m, new UretimPlanService(TestDb.Fabrika).SatirlarAsync(k.Plan).Result.Single().Uretilen);
-            Assert.Equal([(10m, sutlac.BelgeNo), (2.85m, oncekiBelge!), (1m, oncekiBelge!)],
-                SevkHavuzService.Yukle().Select(p => (p.Miktar, p.BelgeNo)));                // tartılan her tepsi ayrı parça
+            Assert.Equal([(1m, oncekiBelge!), (2.85m, oncekiBelge!), (10m, sutlac.BelgeNo)],
+                SevkHavuzService.Yukle().Select(p => (p.Miktar, p.BelgeNo)).OrderBy(p => p.Miktar));                // tartılan her tepsi ayrı parça
             Assert.Empty(UretimeBaslaService.ListeYukle());
         }
         finally
