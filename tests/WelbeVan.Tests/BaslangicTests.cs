@@ -1,8 +1,11 @@
 using System.Diagnostics;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Cryptography;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using WelbeVan.Forms;
 using WelbeVan.Models;
 using WelbeVan.Services;
 
@@ -30,10 +33,10 @@ public sealed class GuncellemeSunucusu : IDisposable
         Adres = $"http://127.0.0.1:{port}/";
         _surec = Process.Start(new ProcessStartInfo("python3", $"-m http.server {port} --bind 127.0.0.1 --directory \"{Klasor}\"")
             { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true })!;
-        using var http = new HttpClient();
+        using var http = new WebClient();
         for (var i = 0; ; i++)
         {
-            try { http.GetStringAsync(Adres + "surum.json").Wait(); return; }
+            try { http.DownloadString(Adres + "surum.json"); return; }
             catch when (i < 100) { Thread.Sleep(100); }
         }
     }
@@ -50,14 +53,95 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
     private readonly GuncellemeSunucusu _sunucu;
     public BaslangicTests(GuncellemeSunucusu sunucu) => _sunucu = sunucu;
 
-    [Fact]
-    public async Task Guncelleme_yeni_surumu_bulur_ve_paketi_dogrulayarak_indirir()
+    /// <summary>
+    /// Mono'da WinForms'un await devamları, statik invoke_control'ün kurulduğu ilk UI thread'ine gider;
+    /// test süresince bu thread'e bağlanır, sonra eskisine döner.
+    /// </summary>
+    private sealed class BuThreadeBagla : IDisposable
     {
-        var surum = await GuncellemeService.KontrolEtAsync(_sunucu.Adres);
+        private static readonly FieldInfo Alan = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)!;
+        private readonly object? _eski = Alan.GetValue(null);
+        public BuThreadeBagla()
+        {
+            var c = new Control();
+            c.CreateControl();
+            Alan.SetValue(null, c);
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+        public void Dispose() => Alan.SetValue(null, _eski);
+    }
+
+    /// <summary>Giriş ekranını demo veritabanına bağlanmış açar.</summary>
+    private static LoginForm GirisEkrani()
+    {
+        AppState.Baslat(new ConfigService(TestDb.ConfigYolu));
+        var form = new LoginForm();
+        form.Show();
+        Bekle(() => Alan<bool>(form, "_baglantiHazir"));
+        return form;
+    }
+
+    private static void Yaz(LoginForm form, string tuslar)
+    {
+        var tus = typeof(LoginForm).GetMethod("LoginForm_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)!;
+        foreach (var c in tuslar) tus.Invoke(form, [form, new KeyPressEventArgs(c)]);
+    }
+
+    [Fact]
+    public void PIN_ana_menuyu_durum_cubugu_ve_guncellemeyle_acar_cikis_girise_doner()
+    {
+        using var _ = new BuThreadeBagla();
+        using var form = GirisEkrani();
+        AppState.Config.GuncellemeAdresi = _sunucu.Adres;
+        var gorulen = "";
+        var son = DateTime.Now.AddSeconds(60);
+        using var izleyici = new System.Windows.Forms.Timer { Interval = 100 };
+        izleyici.Tick += (_, _) =>
+        {
+            if (Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible) is not { } ana) return;
+            string D(string ad) => Alan<BarStaticItem>(ana, ad).Caption;
+            var guncelle = Alan<SimpleButton>(ana, "btnGuncelle").Text;
+            if (DateTime.Now < son && (D("durumFirma") == "..." || !D("durumVeritabani").StartsWith("Bağlı") || guncelle != "Güncelleme Var")) return;
+            gorulen = $"{D("durumPersonel")} | {D("durumFirma")} | {guncelle}";
+            ana.Close();
+        };
+        izleyici.Start();
+
+        Yaz(form, "5678");   // otomatik giriş: Enter'sız
+        Bekle(() => gorulen != "" && form.Visible);
+
+        Assert.Equal("Mehmet Şube | WELBE PASTANELERİ | Güncelleme Var", gorulen);
+        Assert.Null(AppState.Kullanici);
+    }
+
+    // 999: dört haneden kısa ret sessiz; 1234: 12345'in başı, beklenir; Enter ise kısa PIN'i de reddeder.
+    [Theory]
+    [InlineData("999", "999", "")]
+    [InlineData("1234", "1234", "")]
+    [InlineData("0000", "", "PIN hatali veya personel aktif degil.")]
+    [InlineData("999\r", "", "PIN hatali veya personel aktif degil.")]
+    public void Giris_sonucu_PIN_i_korur_ya_da_temizleyip_yazar(string tuslar, string kalan, string mesaj)
+    {
+        using var _ = new BuThreadeBagla();
+        using var form = GirisEkrani();
+        var zamanlayici = Alan<System.Windows.Forms.Timer>(form, "_otomatikKontrol");
+
+        Yaz(form, tuslar);
+        Bekle(() => !zamanlayici.Enabled && !Alan<bool>(form, "_dogrulaniyor"));
+
+        Assert.Equal(kalan, Alan<string>(form, "_pin"));
+        Assert.Equal(mesaj, Alan<LabelControl>(form, "lblDurum").Text);
+        Assert.Null(AppState.Kullanici);
+    }
+
+    [Fact]
+    public void Guncelleme_yeni_surumu_bulur_ve_paketi_dogrulayarak_indirir()
+    {
+        var surum = GuncellemeService.KontrolEtAsync(_sunucu.Adres).GetAwaiter().GetResult();
 
         Assert.NotNull(surum);
         Assert.Equal("9.9.0", surum!.Surum);
-        var yol = await GuncellemeService.IndirAsync(_sunucu.Adres, surum, new Progress<(long, long?)>());
+        var yol = GuncellemeService.IndirAsync(_sunucu.Adres, surum, new Progress<(long, long?)>()).GetAwaiter().GetResult();
         using var akis = File.OpenRead(yol);
         Assert.Equal(surum.Sha256, BitConverter.ToString(SHA256.Create().ComputeHash(akis)).Replace("-", "").ToLowerInvariant());
     }
@@ -68,27 +152,36 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
     [InlineData("{0}.{1}.{2}.{4}", true)]
     [InlineData("{0}.{1}.{2}", false)]  // üç parçalı yazılış: aynı ya da eski sürüm
     [InlineData("sürüm", false)]     // okunamayan sürüm 0.0 sayılır
-    public async Task Guncelleme_yalniz_yuklu_surumden_yenisini_sunar(string kalip, bool yeniMi)
+    public void Guncelleme_yalniz_yuklu_surumden_yenisini_sunar(string kalip, bool yeniMi)
     {
         var v = GuncellemeService.MevcutSurum;
         var surum = string.Format(kalip, v.Major, v.Minor, v.Build, v.Revision, v.Revision + 1, v.Major + 1);
         var ad = Guid.NewGuid().ToString("N") + ".json";
         File.WriteAllText(Path.Combine(_sunucu.Klasor, ad), $$"""{"surum":"{{surum}}","dosya":"p.msi","sha256":"00"}""");
 
-        Assert.Equal(yeniMi, await GuncellemeService.KontrolEtAsync(_sunucu.Adres + ad) is not null);
+        Assert.Equal(yeniMi, GuncellemeService.KontrolEtAsync(_sunucu.Adres + ad).GetAwaiter().GetResult() is not null);
     }
 
     [Fact]
-    public async Task Guncelleme_eksik_bilgiyi_ve_tutmayan_ozeti_reddeder()
+    public void Guncelleme_eksik_bilgiyi_ve_tutmayan_ozeti_reddeder()
     {
         File.WriteAllText(Path.Combine(_sunucu.Klasor, "eksik.json"), """{"surum":"99.0","dosya":"WelbeVan-9.9.0.msi"}""");
-        await Assert.ThrowsAsync<InvalidDataException>(() => GuncellemeService.KontrolEtAsync(_sunucu.Adres + "eksik.json"));
+        Assert.Throws<InvalidDataException>(() => GuncellemeService.KontrolEtAsync(_sunucu.Adres + "eksik.json").GetAwaiter().GetResult());
 
         var bozuk = new SurumBilgisi { Surum = "9.9.0", Dosya = "WelbeVan-9.9.0.msi", Sha256 = new string('0', 64) };
-        await Assert.ThrowsAsync<InvalidDataException>(() =>
-            GuncellemeService.IndirAsync(_sunucu.Adres, bozuk, new Progress<(long, long?)>()));
+        Assert.Throws<InvalidDataException>(() =>
+            GuncellemeService.IndirAsync(_sunucu.Adres, bozuk, new Progress<(long, long?)>()).GetAwaiter().GetResult());
         Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "Uretim12Guncelleme", bozuk.Dosya)));
     }
+
+    private static void Bekle(Func<bool> kosul)
+    {
+        var son = DateTime.Now.AddSeconds(60);
+        while (!kosul() && DateTime.Now < son) { Application.DoEvents(); Thread.Sleep(10); }
+    }
+
+    private static T Alan<T>(object o, string ad) =>
+        (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(o)!;
 
     [Fact]
     public void Kurulum_klasorleri_ve_varsayilan_config_xml_i_olusturur()
