@@ -8,6 +8,7 @@ using DevExpress.XtraEditors;
 using WelbeVan.Forms;
 using WelbeVan.Models;
 using WelbeVan.Services;
+using static WelbeVan.Tests.UretimeBaslaTests;
 
 namespace WelbeVan.Tests;
 
@@ -53,28 +54,11 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
     private readonly GuncellemeSunucusu _sunucu;
     public BaslangicTests(GuncellemeSunucusu sunucu) => _sunucu = sunucu;
 
-    /// <summary>
-    /// Mono'da WinForms'un await devamları, statik invoke_control'ün kurulduğu ilk UI thread'ine gider;
-    /// test süresince bu thread'e bağlanır, sonra eskisine döner.
-    /// </summary>
-    private sealed class BuThreadeBagla : IDisposable
-    {
-        private static readonly FieldInfo Alan = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic)!;
-        private readonly object? _eski = Alan.GetValue(null);
-        public BuThreadeBagla()
-        {
-            var c = new Control();
-            c.CreateControl();
-            Alan.SetValue(null, c);
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        }
-        public void Dispose() => Alan.SetValue(null, _eski);
-    }
-
     /// <summary>Giriş ekranını demo veritabanına bağlanmış açar.</summary>
     private static LoginForm GirisEkrani()
     {
         AppState.Baslat(new ConfigService(TestDb.ConfigYolu));
+        FormBaglaminiKur();
         var form = new LoginForm();
         form.Show();
         Bekle(() => Alan<bool>(form, "_baglantiHazir"));
@@ -90,7 +74,6 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
     [Fact]
     public void PIN_ana_menuyu_durum_cubugu_ve_guncellemeyle_acar_cikis_girise_doner()
     {
-        using var _ = new BuThreadeBagla();
         using var form = GirisEkrani();
         AppState.Config.GuncellemeAdresi = _sunucu.Adres;
         var gorulen = "";
@@ -122,7 +105,6 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
     [InlineData("999\r", "", "PIN hatali veya personel aktif degil.")]
     public void Giris_sonucu_PIN_i_korur_ya_da_temizleyip_yazar(string tuslar, string kalan, string mesaj)
     {
-        using var _ = new BuThreadeBagla();
         using var form = GirisEkrani();
         var zamanlayici = Alan<System.Windows.Forms.Timer>(form, "_otomatikKontrol");
 
@@ -173,15 +155,6 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
             GuncellemeService.IndirAsync(_sunucu.Adres, bozuk, new Progress<(long, long?)>()).GetAwaiter().GetResult());
         Assert.False(File.Exists(Path.Combine(Path.GetTempPath(), "Uretim12Guncelleme", bozuk.Dosya)));
     }
-
-    private static void Bekle(Func<bool> kosul)
-    {
-        var son = DateTime.Now.AddSeconds(60);
-        while (!kosul() && DateTime.Now < son) { Application.DoEvents(); Thread.Sleep(10); }
-    }
-
-    private static T Alan<T>(object o, string ad) =>
-        (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(o)!;
 
     [Fact]
     public void Kurulum_klasorleri_ve_varsayilan_config_xml_i_olusturur()
