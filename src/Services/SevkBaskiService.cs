@@ -1,6 +1,3 @@
-using System.Text.Encodings.Web;
-using System.Text.Json;
-
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 
@@ -24,12 +21,6 @@ public static class SevkBaskiService
     public static string Klasor => Path.Combine(AppContext.BaseDirectory, "tasarimlar");
 
     public static string AyarDosyasi => JsonKlasoru.Yol(DosyaAdi);
-
-    private static readonly JsonSerializerOptions JsonAyari = new()
-    {
-        WriteIndented = true,
-        Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
-    };
 
     // Hazır tasarımlar; Hazırlara Dön bunları ilk hâline yazar, kullanıcının eklediklerine dokunmaz.
     private static readonly (string Kod, string Ad, string Aciklama, Func<XtraReport> Duzen)[] Hazirlar =
@@ -180,30 +171,11 @@ public static class SevkBaskiService
 
     // ------------------------------------------------------------------ ayarlar
 
-    public static YazdirmaAyarlari AyarYukle()
-    {
-        if (!File.Exists(AyarDosyasi)) return new YazdirmaAyarlari();
-        try
-        {
-            return JsonSerializer.Deserialize<YazdirmaAyarlari>(File.ReadAllText(AyarDosyasi), JsonAyari) ?? new YazdirmaAyarlari();
-        }
-        catch (Exception ex)
-        {
-            // Okunamayan dosya yokmuş gibi sayılır; yazdırma ekranı varsayılanlarla açılır.
-            Log.Hata("Yazdirma", "yazdirma_ayarlari.json okunamadı", ex, new { AyarDosyasi });
-            return new YazdirmaAyarlari();
-        }
-    }
+    /// <summary>Okunamayan dosya yokmuş gibi sayılır; yazdırma ekranı varsayılanlarla açılır.</summary>
+    public static YazdirmaAyarlari AyarYukle() => JsonDosyasi.Oku<YazdirmaAyarlari>(AyarDosyasi);
 
     /// <summary>Önce geçici dosyaya yazılır, sonra asıl dosyanın üzerine kopyalanır.</summary>
-    public static void AyarKaydet(YazdirmaAyarlari ayar)
-    {
-        Directory.CreateDirectory(JsonKlasoru.Klasor);
-        var gecici = AyarDosyasi + ".tmp";
-        File.WriteAllText(gecici, JsonSerializer.Serialize(ayar, JsonAyari));
-        File.Copy(gecici, AyarDosyasi, overwrite: true);
-        File.Delete(gecici);
-    }
+    public static void AyarKaydet(YazdirmaAyarlari ayar) => JsonDosyasi.Yaz(AyarDosyasi, ayar);
 
     // ------------------------------------------------------------------ hazır düzenler (ölçüler mm)
 
