@@ -105,6 +105,9 @@ public class GuncellemeForm : XtraForm
         {
             var ilerleme = new Progress<(long Gozan, long? Toplam)>(p =>
             {
+                // A report posted before the end can arrive after the outcome below is shown; once
+                // _calisiyor is cleared it is dropped, so the outcome stays on the screen.
+                if (!_calisiyor) return;
                 // Toplam is null or zero when the size is unknown; then the bar stays put and only
                 // the megabytes read are shown. Example: 5242880 of 10485760 bytes gives position
                 // 50 and "5.0 / 10.0 MB".

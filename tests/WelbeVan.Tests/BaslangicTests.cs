@@ -157,6 +157,31 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
     }
 
     [Fact]
+    public void Guncelleme_penceresi_tutmayan_paketin_reddini_ekranda_birakir()
+    {
+        FormBaglaminiKur();
+        var bozuk = new SurumBilgisi { Surum = "9.9.0", Dosya = "WelbeVan-9.9.0.msi", Sha256 = new string('0', 64) };
+        using var form = new GuncellemeForm(bozuk, _sunucu.Adres);
+        var gorulen = new List<string>();
+        DateTime? bitti = null;
+        using var surucu = new System.Windows.Forms.Timer { Interval = 20 };
+        surucu.Tick += (_, _) =>
+        {
+            if (Alan<bool>(form, "_calisiyor") || !Alan<SimpleButton>(form, "btnGuncelle").Enabled) return;
+            bitti ??= DateTime.Now;
+            if (DateTime.Now < bitti.Value.AddMilliseconds(300)) return;   // geç kalan ilerleme bildirimleri de işlensin
+            gorulen.Add(Alan<LabelControl>(form, "lblDurum").Text);
+            bitti = null;
+            if (gorulen.Count < 6) Tikla(form, "btnGuncelle");   // yarış her denemede tutmaz: birkaç kez
+            else form.Close();
+        };
+        surucu.Start();
+        form.ShowDialog();
+
+        Assert.All(gorulen.Skip(1), d => Assert.Contains("SHA-256 tutmuyor", d));
+    }
+
+    [Fact]
     public void Kurulum_klasorleri_ve_varsayilan_config_xml_i_olusturur()
     {
         var taban = AppContext.BaseDirectory;
