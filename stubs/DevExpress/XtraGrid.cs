@@ -262,7 +262,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect { get; set; }
     }
     public partial class GridOptionsCustomization { public bool AllowGroup { get; set; } = true; public bool AllowSort { get; set; } = true; public bool AllowFilter { get; set; } = true; }
-    public partial class GridOptionsFind { public bool AlwaysVisible { get; set; } public string FindNullPrompt { get; set; } = ""; public bool ShowFindButton { get; set; } = true; }
+    public partial class GridOptionsFind { private bool _hep; internal Action? Degisti; public bool AlwaysVisible { get => _hep; set { _hep = value; Degisti?.Invoke(); } } public string FindNullPrompt { get; set; } = ""; public bool ShowFindButton { get; set; } = true; }
     public partial class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; }
 
     public partial class RowStyleEventArgs : EventArgs
@@ -312,7 +312,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int _init, _odak = GridControl.InvalidRowHandle, _satirYuksekligi = -1, _gorunurYapilacak = -1;
         private bool _kuruluyor, _esitleniyor;
 
-        public GridView() { Columns = new GridColumnCollection(this); }
+        public GridView() { Columns = new GridColumnCollection(this); OptionsFind.Degisti = Kur; }
         public GridView(GridControl grid) : this() { GridControl = grid; }
 
         public GridControl? GridControl
@@ -693,7 +693,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Value = GorunenMetin(e.RowIndex, k, e.Value);
                     e.FormattingApplied = true;
                 }
-                var gorunum = new AppearanceObject();
+                var gorunum = new AppearanceObject { Font = e.CellStyle.Font ?? t.Font }; // satırın yazısından başlar
                 RowStyle?.Invoke(this, new RowStyleEventArgs(e.RowIndex, gorunum));
                 RowCellStyle?.Invoke(this, new RowCellStyleEventArgs(e.RowIndex, k, GetRowCellValue(e.RowIndex, k), gorunum));
                 gorunum.Uygula(e.CellStyle);
