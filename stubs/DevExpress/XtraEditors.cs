@@ -129,7 +129,9 @@ public partial class LabelControl : Label
             var yazi = kalin > 0 ? kalinYazi : Font;
             foreach (var kelime in System.Text.RegularExpressions.Regex.Split(m.Value, "(?<= )"))
             {
-                int w = TextRenderer.MeasureText(e.Graphics, kelime, yazi, Size.Empty, TextFormatFlags.NoPadding).Width;
+                // Mono'nun TextRenderer'ı sondaki boşluğu ölçmez: boşluk ayrıca eklenir.
+                int w = TextRenderer.MeasureText(e.Graphics, kelime, yazi, Size.Empty, TextFormatFlags.NoPadding).Width
+                    + (kelime.Length > 1 && kelime.EndsWith(" ") ? TextRenderer.MeasureText(e.Graphics, " ", yazi, Size.Empty, TextFormatFlags.NoPadding).Width : 0);
                 if (x + w > Width - Padding.Right && x > Padding.Left) { x = Padding.Left; y += Font.Height; }
                 TextRenderer.DrawText(e.Graphics, kelime, yazi, new Point(x, y), renkler.Count > 0 ? renkler.Peek() : ForeColor, TextFormatFlags.NoPadding);
                 x += w;
