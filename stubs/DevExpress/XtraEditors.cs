@@ -160,6 +160,7 @@ public partial class SimpleButtonImageOptions
 public partial class SimpleButton : Button
 {
     private string _ipucu = "";
+    private bool _yaziGizli;
     public SimpleButton()
     {
         FlatStyle = FlatStyle.Flat;
@@ -191,6 +192,27 @@ public partial class SimpleButton : Button
         if (!AppearanceHovered.BackColor.IsEmpty) FlatAppearance.MouseOverBackColor = AppearanceHovered.BackColor;
         if (!AppearancePressed.BackColor.IsEmpty) FlatAppearance.MouseDownBackColor = AppearancePressed.BackColor;
         TextAlign = Appearance.TextOptions.Hizalama(ContentAlignment.MiddleCenter);
+    }
+
+    /// <summary>Resimli düğme boyanırken Mono'ya boş görünür; yazıyı OnPaint kendisi yazar.</summary>
+    public override string Text { get => _yaziGizli ? "" : base.Text; set => base.Text = value; }
+
+    /// <summary>Mono resimli düğmenin yazısını tek satır ölçüp resmin yanına sığdırırken keser: yazı resmin
+    /// yanındaki alana sarılarak yazılır; NoWrap ise tek satırlık alana (Mono SingleLine'da "…" koymaz).</summary>
+    protected override void OnPaint(PaintEventArgs e)
+    {
+        if (Image == null || TextImageRelation != TextImageRelation.ImageBeforeText) { base.OnPaint(e); return; }
+        _yaziGizli = true;
+        try { base.OnPaint(e); } finally { _yaziGizli = false; }
+        // ContentAlignment bitleri: orta sütun 0x222, sağ 0x444; orta satır 0x070, alt 0x700.
+        int sol = 4 + Image.Width + 2, h = (int)TextAlign, satir = (h & 0x700) != 0 ? 2 : (h & 0x070) != 0 ? 1 : 0;
+        var alan = new Rectangle(sol, 4, Width - sol - 4, Height - 8);
+        if (Appearance.TextOptions.WordWrap == WordWrap.NoWrap) alan = new Rectangle(sol, 4 + (alan.Height - Font.Height) * satir / 2, alan.Width, Font.Height);
+        var bayrak = TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis
+            | ((h & 0x444) != 0 ? TextFormatFlags.Right : (h & 0x222) != 0 ? TextFormatFlags.HorizontalCenter : 0)
+            | (satir == 2 ? TextFormatFlags.Bottom : satir == 1 ? TextFormatFlags.VerticalCenter : 0);
+        if (Enabled) TextRenderer.DrawText(e.Graphics, Text, Font, alan, ForeColor, bayrak);
+        else ControlPaint.DrawStringDisabled(e.Graphics, Text, Font, BackColor, alan, bayrak);
     }
 
     private void ResmiUygula()
