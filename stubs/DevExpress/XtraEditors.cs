@@ -317,11 +317,13 @@ public partial class SplitContainerControl : SplitContainer, ISupportInitialize
     /// <summary>true: paneller yan yana (dikey ayraç).</summary>
     public bool Horizontal { get => Orientation == Orientation.Vertical; set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
 
+    /// <summary>Sabit panelin boyu: FixedPanel Panel2 ise Panel2'ninki.</summary>
     public int SplitterPosition
     {
-        get => _konum >= 0 ? _konum : SplitterDistance;
+        get => _konum >= 0 ? _konum : FixedPanel == SplitFixedPanel.Panel2 ? Uzunluk - SplitterDistance - SplitterWidth : SplitterDistance;
         set { _konum = value; KonumuUygula(); }
     }
+    private int Uzunluk => Orientation == Orientation.Vertical ? Width : Height;
 
     public new SplitFixedPanel FixedPanel
     {
@@ -339,8 +341,7 @@ public partial class SplitContainerControl : SplitContainer, ISupportInitialize
     private void KonumuUygula()
     {
         if (_konum < 0) return;
-        int uzunluk = Orientation == Orientation.Vertical ? Width : Height;
-        int konum = Math.Min(_konum, uzunluk - Panel2MinSize - SplitterWidth);
+        int konum = Math.Min(FixedPanel == SplitFixedPanel.Panel2 ? Uzunluk - _konum - SplitterWidth : _konum, Uzunluk - Panel2MinSize - SplitterWidth);
         if (konum < Panel1MinSize) return;
         try { SplitterDistance = konum; _konum = -1; } catch (ArgumentException) { }
     }
