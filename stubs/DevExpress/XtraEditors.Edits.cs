@@ -341,12 +341,19 @@ public partial class DateEdit : BaseEdit
 
 public partial class SpinEdit : BaseEdit
 {
-    public SpinEdit() : base(new RepositoryItemSpinEdit(), new NumericUpDown { BorderStyle = System.Windows.Forms.BorderStyle.None, Minimum = decimal.MinValue, Maximum = decimal.MaxValue, DecimalPlaces = 2 })
+    public SpinEdit() : base(new RepositoryItemSpinEdit(), new SayiKutusu { BorderStyle = System.Windows.Forms.BorderStyle.None, Minimum = decimal.MinValue, Maximum = decimal.MaxValue, DecimalPlaces = 2 })
     {
         Kutu.ValueChanged += (_, _) => DegerDegisti();
     }
     private NumericUpDown Kutu => (NumericUpDown)Ic;
     public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
+
+    /// <summary>Mono'nun UpDownBase.Text'i ChangingText'i sıfırlamaz: metin aynı kalınca açık kalır, kullanıcının
+    /// ilk tuşu UserEdit sayılmaz ve Value eski değeri verir. .NET'teki gibi burada sıfırlanır.</summary>
+    private sealed class SayiKutusu : NumericUpDown
+    {
+        public override string Text { get => base.Text; set { base.Text = value; ChangingText = false; } }
+    }
     public decimal Value { get => Kutu.Value; set => Kutu.Value = Math.Min(Kutu.Maximum, Math.Max(Kutu.Minimum, value)); }
     public override object? EditValue { get => Kutu.Value; set => Value = Convert.ToDecimal(value ?? 0m); }
 
