@@ -124,8 +124,9 @@ public partial class TextEdit : BaseEdit
         ic.TextChanged += (_, e) => { OnTextChanged(e); DegerDegisti(); IpucunuGoster(); };
         ic.GotFocus += (_, _) => { Invalidate(); IpucunuGoster(); };
         ic.LostFocus += (_, _) => { Invalidate(); IpucunuGoster(); };
-        ic.Resize += (_, _) => _ipucu.Bounds = ic.Bounds;
-        ic.Move += (_, _) => _ipucu.Bounds = ic.Bounds;
+        // Mono, satır yüksekliğinden alçak etikete yazı çizmez: ipucu kutudan biraz yüksek tutulur.
+        ic.Resize += (_, _) => _ipucu.Bounds = Rectangle.Inflate(ic.Bounds, 0, 3);
+        ic.Move += (_, _) => _ipucu.Bounds = Rectangle.Inflate(ic.Bounds, 0, 3);
         _ipucu.Click += (_, _) => ic.Focus();
         Controls.Add(_ipucu);
     }

@@ -93,10 +93,10 @@ public partial class LabelControl : Label
         Boyla();
     }
 
-    /// <summary>Vertical: genişlik sabit, yükseklik sarılmış metne göre.</summary>
+    /// <summary>Vertical: genişlik sabit, yükseklik sarılmış metne göre (Dock Fill'de boyu yerleşim verir).</summary>
     private void Boyla()
     {
-        if (_boyutModu != LabelAutoSizeMode.Vertical) return;
+        if (_boyutModu != LabelAutoSizeMode.Vertical || Dock == DockStyle.Fill) return;
         var metin = AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Text.Replace("<br>", "\n"), "<[^>]+>", "") : Text;
         var olcu = TextRenderer.MeasureText(metin.Length == 0 ? " " : metin, Font, new Size(Math.Max(1, Width - Padding.Horizontal), int.MaxValue), TextFormatFlags.WordBreak);
         Height = olcu.Height + Padding.Vertical;
