@@ -36,6 +36,7 @@ public class BantPanosuForm : XtraForm
     private int _kalanSaniye;
     private bool _yukleniyor;
     private DateTime? _sonGuncelleme;
+    private bool _hata;
 
     private System.ComponentModel.IContainer components;
     private PanelControl pnlUst;
@@ -159,9 +160,9 @@ public class BantPanosuForm : XtraForm
         _saat.Tick += async (_, _) =>
         {
             SaatiYaz();
-            // Runs every second. When the countdown reaches zero the data is reloaded; otherwise
-            // only the seconds left in the status line are redrawn.
-            if (--_kalanSaniye <= 0) await YenileAsync(); else DurumuYaz();
+            // Runs every second. When the countdown reaches zero the data is reloaded; otherwise,
+            // unless the last load failed, only the seconds left in the status line are redrawn.
+            if (--_kalanSaniye <= 0) await YenileAsync(); else if (!_hata) DurumuYaz();
         };
         // The timer starts only after the first load, so the countdown does not run before
         // anything is on screen.
@@ -236,6 +237,7 @@ public class BantPanosuForm : XtraForm
                 + (gecen > 0 ? $"  ·  ⚠ {gecen} gecikti" : "");
 
             _sonGuncelleme = DateTime.Now;
+            _hata = false;
             DurumuYaz();
         }
         catch (Exception ex)
@@ -245,6 +247,7 @@ public class BantPanosuForm : XtraForm
             // way.
             if (IsDisposed)
                 return;
+            _hata = true;
             lblAltBaslik.Appearance.ForeColor = System.Drawing.Color.Firebrick;
             // Line breaks are flattened so the message fits the single-line, ellipsis-cut
             // subtitle. The retry time shown is the countdown just reset at the start of the load.

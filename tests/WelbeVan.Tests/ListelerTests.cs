@@ -136,6 +136,21 @@ public class ListelerTests
             .EngelliSiparis(onaysizIzni, kabulsuzIzni));
 
     /// <summary>Ekranı açar ve ilk yüklemesinin bitmesini bekler.</summary>
+    [Fact]
+    public void Bant_panosu_yenilenemeyince_hatayi_sonraki_saniyelerde_de_gosterir()
+    {
+        AppState.Config.ConnectionString = new Microsoft.Data.SqlClient.SqlConnectionStringBuilder(AppState.Config.ConnectionString)
+            { InitialCatalog = "YOK" }.ConnectionString;
+        using var form = new BantPanosuForm();
+        form.Show();
+        var altBaslik = Bul<LabelControl>(form, "lblAltBaslik");
+        Bekle(() => altBaslik.Text.StartsWith("✖"));
+        var son = DateTime.Now.AddSeconds(2.5);
+        Bekle(() => DateTime.Now > son);
+
+        Assert.StartsWith("✖ Yenilenemedi", altBaslik.Text);
+    }
+
     private static T Ac<T>(T form) where T : Form
     {
         form.Show();
