@@ -390,8 +390,14 @@ namespace WelbeVan.Forms
             }
 
             // The PIN may have changed while the check ran on the pool thread; a result for an
-            // older PIN is dropped so it never clears or logs in on the newer input.
-            if (IsDisposed || _pin != pin) return;
+            // older PIN is dropped so it never clears or logs in on the newer input; the timer
+            // restarts, since the newer PIN's tick may have been ignored while this check ran.
+            if (IsDisposed) return;
+            if (_pin != pin)
+            {
+                if (_pin.Length > 0) _otomatikKontrol.Start();
+                return;
+            }
 
             // A pending result leaves the PIN and label untouched so typing can continue.
             if (sonuc.Beklemede) return;

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
+using Dapper;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using WelbeVan.Forms;
@@ -114,6 +115,37 @@ public class BaslangicTests : IClassFixture<GuncellemeSunucusu>
         Assert.Equal(kalan, Alan<string>(form, "_pin"));
         Assert.Equal(mesaj, Alan<LabelControl>(form, "lblDurum").Text);
         Assert.Null(AppState.Kullanici);
+    }
+
+    [Fact]
+    public void Kisa_PIN_kontrolu_surerken_tamamlanan_PIN_kendiliginden_girer()
+    {
+        using var form = GirisEkrani();
+        var zamanlayici = Alan<System.Windows.Forms.Timer>(form, "_otomatikKontrol");
+        var giren = "";
+        using var izleyici = new System.Windows.Forms.Timer { Interval = 100 };
+        izleyici.Tick += (_, _) =>
+        {
+            if (Application.OpenForms.OfType<MainForm>().FirstOrDefault(f => f.Visible) is not { } ana) return;
+            giren = AppState.Kullanici!.AdSoyad;
+            ana.Close();
+        };
+        izleyici.Start();
+
+        // "1234"ün kontrolü kilitli tabloda bekler; "5"in zamanlayıcısı o sırada dolar.
+        using (var kilit = TestDb.Fabrika.Olustur())
+        {
+            kilit.Open();
+            using var islem = kilit.BeginTransaction();
+            kilit.Execute("LOCK TABLE CARI_PERSONEL IN ACCESS EXCLUSIVE MODE", transaction: islem);
+            Yaz(form, "1234");
+            Bekle(() => Alan<bool>(form, "_dogrulaniyor"));
+            Yaz(form, "5");
+            Bekle(() => !zamanlayici.Enabled);
+        }
+        Bekle(() => giren != "" && form.Visible);
+
+        Assert.Equal("Zeynep Kaya", giren);
     }
 
     [Fact]
