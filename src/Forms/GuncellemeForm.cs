@@ -103,7 +103,7 @@ public class GuncellemeForm : XtraForm
 
         try
         {
-            var ilerleme = new Progress<(long Gozan, long? Toplam)>(p =>
+            var ilerleme = new Progress<(long Inen, long? Toplam)>(p =>
             {
                 // A report posted before the end can arrive after the outcome below is shown; once
                 // _calisiyor is cleared it is dropped, so the outcome stays on the screen.
@@ -111,8 +111,8 @@ public class GuncellemeForm : XtraForm
                 // Toplam is null or zero when the size is unknown; then the bar stays put and only
                 // the megabytes read are shown. Example: 5242880 of 10485760 bytes gives position
                 // 50 and "5.0 / 10.0 MB".
-                if (p.Toplam > 0) prgIndir.Position = (int)(p.Gozan * 100 / p.Toplam.Value);
-                Durum($"İndiriliyor: {p.Gozan / 1048576.0:0.0}" + (p.Toplam > 0 ? $" / {p.Toplam / 1048576.0:0.0} MB" : " MB"),
+                if (p.Toplam > 0) prgIndir.Position = (int)(p.Inen * 100 / p.Toplam.Value);
+                Durum($"İndiriliyor: {p.Inen / 1048576.0:0.0}" + (p.Toplam > 0 ? $" / {p.Toplam / 1048576.0:0.0} MB" : " MB"),
                       System.Drawing.Color.DimGray);
             });
             var dosya = await GuncellemeService.IndirAsync(_adres, _surum, ilerleme, _iptal.Token);

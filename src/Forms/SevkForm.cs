@@ -306,10 +306,10 @@ public partial class SevkForm : XtraForm
             Lot = lot,
         };
         // Aynı ürünün son satırının hemen altına; ürün listede yoksa sona.
-        var onceki2 = eslesen.LastOrDefault();
+        var sonEslesen = eslesen.LastOrDefault();
         // When the product is already listed, the row goes right after its last row; otherwise it
         // is appended.
-        var konum = onceki2 == null ? _liste.Satirlar.Count : _liste.Satirlar.IndexOf(onceki2) + 1;
+        var konum = sonEslesen == null ? _liste.Satirlar.Count : _liste.Satirlar.IndexOf(sonEslesen) + 1;
         _liste.Satirlar.Insert(konum, satir);
         Yenile();
         Sec(satir);

@@ -582,13 +582,13 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
         using var font = new System.Drawing.Font("Segoe UI Semibold", yukseklik * 0.46f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel);
         using var yaz = new System.Drawing.SolidBrush(Gorunum.Koyulastir(renk, 0.6f));
         using var bicim = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Far, LineAlignment = System.Drawing.StringAlignment.Center };
-        using var bicim2 = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Near, LineAlignment = System.Drawing.StringAlignment.Center,
+        using var receteBicimi = new System.Drawing.StringFormat { Alignment = System.Drawing.StringAlignment.Near, LineAlignment = System.Drawing.StringAlignment.Center,
             Trimming = System.Drawing.StringTrimming.EllipsisCharacter, FormatFlags = System.Drawing.StringFormatFlags.NoWrap };
         // The unit is measured first so the recipe code, drawn left-aligned, is trimmed with an
         // ellipsis before it reaches the unit.
         var birimGenislik = (int)Math.Ceiling(grafik.MeasureString(birim, font).Width);
         grafik.DrawString(birim, font, yaz, new System.Drawing.RectangleF(0, 0, genislik - bosluk, yukseklik), bicim);
-        grafik.DrawString(recete, font, yaz, new System.Drawing.RectangleF(bosluk, 0, genislik - bosluk * 2 - birimGenislik, yukseklik), bicim2);
+        grafik.DrawString(recete, font, yaz, new System.Drawing.RectangleF(bosluk, 0, genislik - bosluk * 2 - birimGenislik, yukseklik), receteBicimi);
         return resim;
     }
 

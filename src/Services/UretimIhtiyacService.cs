@@ -316,10 +316,10 @@ ORDER BY S.TERMIN_TARIHI, S.BELGENO",
                 // stock and surplus stay visible. Outlets appear only when they need something.
                 if (toplam > 0 || d.LokasyonId == uretimYeri)
                 {
-                    var lok0 = lok.GetValueOrDefault(d.LokasyonId);
+                    var lokasyon = lok.GetValueOrDefault(d.LokasyonId);
                     s.Dokum.Add(new IhtiyacDokumu
                     {
-                        Lokasyon = lok0?.Ad ?? $"Lokasyon {d.LokasyonId}",
+                        Lokasyon = lokasyon?.Ad ?? $"Lokasyon {d.LokasyonId}",
                         Rol = d.LokasyonId == uretimYeri ? "Üretim yeri" : "Satış yeri",
                         Stok = d.Stok,
                         Siparis = d.Siparis,
