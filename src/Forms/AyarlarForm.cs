@@ -388,7 +388,7 @@ public partial class AyarlarForm : XtraForm
         chkMaliyetGoster.Checked = c.ReceteMaliyetGoster;
         chkSatirBirlestir.Checked = c.SatirBirlestir;
         chkAsamaKaydi.Checked = c.AsamaKaydi;
-        spnHedefTolerans.Value = (decimal)c.HedefToleransYuzde;
+        spnHedefTolerans.Value = c.HedefToleransYuzde;
         chkSipariseGore.Checked = c.SipariseGoreUret;
         chkUretimYazdir.Checked = c.UretimSonrasiYazdir;
         chkBildirimAjani.Checked = c.BildirimAjani;

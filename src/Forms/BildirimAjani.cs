@@ -174,9 +174,9 @@ public sealed class BildirimAjani : ApplicationContext
         _sonDurum = gercek;
 
         // NotifyIcon.Text .NET Framework'te (ve Mono'da) 63 karakterle sınırlı
-        var metinKesik = "Üretim12 bildirimleri · " + metin;
+        var tamMetin = "Üretim12 bildirimleri · " + metin;
         // Example: a 64-character text is cut to its first 63 characters.
-        _simge.Text = metinKesik.Length > 63 ? metinKesik[..63] : metinKesik;
+        _simge.Text = tamMetin.Length > 63 ? tamMetin[..63] : tamMetin;
     }
 
     protected override void ExitThreadCore()

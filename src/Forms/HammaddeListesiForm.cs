@@ -29,7 +29,7 @@ public partial class HammaddeListesiForm : XtraForm
 
     public HammaddeListesiForm()
         : this(new HammaddeService(AppState.BaglantiFabrikasi),
-            (IIstasyonService)new IstasyonService(AppState.BaglantiFabrikasi))
+            new IstasyonService(AppState.BaglantiFabrikasi))
     {
     }
 
@@ -147,7 +147,7 @@ public partial class HammaddeListesiForm : XtraForm
 
             // An output entry is shown in red even when the recipe is inactive. Only non-output
             // rows are greyed for inactive recipes.
-            if (r.GirdiCikti == 2)
+            if (r.GirdiCikti == (int)GirdiCikti.Cikti)
             {
                 e.Appearance.ForeColor = Color.Firebrick;
             }
@@ -286,7 +286,7 @@ public partial class HammaddeListesiForm : XtraForm
             Gorunum.SonaGit(gvHareket);
 
             // Aktif reçetelerde "Çıktı" yönünde (GirdiCikti = 2) tanımlı kullanımlar ayrıca uyarılır.
-            var ciktiSayisi = receteler.Result.Count(r => r.GirdiCikti == 2 && r.Aktif);
+            var ciktiSayisi = receteler.Result.Count(r => r.GirdiCikti == (int)GirdiCikti.Cikti && r.Aktif);
             if (ciktiSayisi > 0)
             {
                 lblHammadde.Text += $"   ·   ⚠ {ciktiSayisi} aktif reçetede \"Çıktı\" tanımlı (stoğu artırır)";

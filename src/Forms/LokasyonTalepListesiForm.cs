@@ -547,7 +547,7 @@ public class LokasyonTalepListesiForm : DevExpress.XtraEditors.XtraForm
         rdgKapsam.Properties.Items.AddRange(new RadioGroupItem[]
         {
             new RadioGroupItem(0, "Tüm işlemler"),
-            new RadioGroupItem(1, "Sadece benim işlemlerim")
+            new RadioGroupItem(SadeceBenim, "Sadece benim işlemlerim")
         });
         rdgKapsam.Size = new Size(420, 48);
         rdgKapsam.TabIndex = 9;

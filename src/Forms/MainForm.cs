@@ -193,15 +193,15 @@ public class MainForm : XtraForm
             // The form may have closed during the await; controls must not be touched after
             // disposal.
             if (IsDisposed) return;
-            var var = _yeniSurum is not null;
-            btnGuncelle.Text = var ? "Güncelleme Var" : "Güncelle";
-            btnGuncelle.ToolTip = var
+            var guncellemeVar = _yeniSurum is not null;
+            btnGuncelle.Text = guncellemeVar ? "Güncelleme Var" : "Güncelle";
+            btnGuncelle.ToolTip = guncellemeVar
                 ? $"Yeni sürüm: {GuncellemeService.Yaz(_yeniSurum!.SurumNo)} " +
                   $"(yüklü {GuncellemeService.Yaz(GuncellemeService.MevcutSurum)})" : "";
-            btnGuncelle.Appearance.BackColor = var
+            btnGuncelle.Appearance.BackColor = guncellemeVar
                 ? GuncellemeVarRengi
                 : Color.FromArgb(227, 227, 227);
-            if (var && sessiz)
+            if (guncellemeVar && sessiz)
                 Log.Bilgi("Guncelleme", "Yeni sürüm var",
                     new { _yeniSurum!.Surum, _yeniSurum.Zorunlu });
             // A silent check opens the update window only for a mandatory version; a manual check
@@ -449,11 +449,11 @@ public class MainForm : XtraForm
                 var yazi = yazilar[tus];
                 // Fonts only shrink with the layout, never below 7 pt, and stay at their designer
                 // size when the factor is 1 or more.
-                float byk = oran < 1f ? Math.Max(7f, yazi.Size * oran) : yazi.Size;
+                float punto = oran < 1f ? Math.Max(7f, yazi.Size * oran) : yazi.Size;
                 // A new Font is created only on a real size change, so a plain resize does not
                 // allocate a font per tile.
-                if (Math.Abs(tus.Appearance.Font.Size - byk) > 0.1f)
-                    tus.Appearance.Font = new Font(yazi.FontFamily, byk, yazi.Style);
+                if (Math.Abs(tus.Appearance.Font.Size - punto) > 0.1f)
+                    tus.Appearance.Font = new Font(yazi.FontFamily, punto, yazi.Style);
             }
         }
         Resize += (_, _) => Hizala();

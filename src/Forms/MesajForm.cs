@@ -55,8 +55,8 @@ internal sealed partial class MesajForm : XtraForm
         var soru = tur == MesajTuru.Soru;
         btnHayir.Visible = btnEvet.Visible = soru;
         btnTamam.Visible = !soru;
-        foreach (var butonlar in new[] { btnHayir, btnEvet, btnTamam })
-            butonlar.Top = altY;
+        foreach (var buton in new[] { btnHayir, btnEvet, btnTamam })
+            buton.Top = altY;
         if (soru)
         {
             btnHayir.Click += (_, _) => { DialogResult = DialogResult.No; Close(); };
