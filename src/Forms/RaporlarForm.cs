@@ -304,8 +304,8 @@ public partial class RaporlarForm : XtraForm
         btnSon7Gun.Click += async (_, _) => await TarihAraligiAtaAsync(DateTime.Today.AddDays(-6), DateTime.Today);
         btnBuAy.Click += async (_, _) =>
         {
-            var (ilkKati, sonKati) = Gorunum.BuAy();
-            await TarihAraligiAtaAsync(ilkKati, sonKati);
+            var (ilk, son) = Gorunum.BuAy();
+            await TarihAraligiAtaAsync(ilk, son);
         };
         btnPano.Click += (_, _) => PanoyuAc();
         RenkleriBagla();

@@ -61,8 +61,8 @@ public class SevkHavuzForm : XtraForm
 
         InitializeComponent();
 
-        var ic = Program.UygulamaIkonu;
-        if (ic != null) IconOptions.Icon = ic;
+        var ikon = Program.UygulamaIkonu;
+        if (ikon != null) IconOptions.Icon = ikon;
         Gorunum.TasarimiUygula(this);
         Gorunum.EkranaSigdir(this);
 

@@ -106,8 +106,8 @@ internal sealed class SifreForm : XtraForm
             return f.ShowDialog(sahip) == DialogResult.OK;
         }
 
-        using var f2 = new SifreForm(false, "Ayarlar'a girmek için şifreyi yazın.");
-        return f2.ShowDialog(sahip) == DialogResult.OK;
+        using var giris = new SifreForm(false, "Ayarlar'a girmek için şifreyi yazın.");
+        return giris.ShowDialog(sahip) == DialogResult.OK;
     }
 
     /// <summary>Hassas işlemler için onay istemi (ör. belgeyi iptal et). Ayarlar girişinden
@@ -134,9 +134,9 @@ internal sealed class SifreForm : XtraForm
         {
             // The minimum length and the match check apply only when setting a password; checking
             // accepts any length.
-            if (sifre.Length < 4)
+            if (sifre.Length < AyarlarSifreService.EnAzUzunluk)
             {
-                Durum($"Şifre en az {4} karakter olmalı.");
+                Durum($"Şifre en az {AyarlarSifreService.EnAzUzunluk} karakter olmalı.");
                 return;
             }
 

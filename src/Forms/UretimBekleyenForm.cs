@@ -137,7 +137,7 @@ public class UretimBekleyenForm : XtraForm
     private async Task UretimYerleriniYukleAsync()
     {
         var istasyon = AppState.Config.VarsayilanLokasyon;
-        List<Lokasyon> secili;
+        List<Lokasyon> uretimYerleri;
         try
         {
             _lokasyonlar = LokasyonAyarService.Gecerli(
@@ -156,15 +156,15 @@ public class UretimBekleyenForm : XtraForm
         }
         if (IsDisposed) return;
 
-        secili = _lokasyonlar.Where(l => l.Uretir)
+        uretimYerleri = _lokasyonlar.Where(l => l.Uretir)
                              .Select(l => new Lokasyon { Id = l.Id, Ad = l.Ad }).ToList();
-        lkpUretimYeri.Properties.DataSource = secili;
+        lkpUretimYeri.Properties.DataSource = uretimYerleri;
         // The profile's location is kept only if it is a production site; otherwise the first site
         // is used. If there are no sites, the value is null and YukleAsync reports that a site is
         // missing.
-        lkpUretimYeri.EditValue = secili.Any(y => y.Id == istasyon) ? istasyon : secili.FirstOrDefault()?.Id;
+        lkpUretimYeri.EditValue = uretimYerleri.Any(y => y.Id == istasyon) ? istasyon : uretimYerleri.FirstOrDefault()?.Id;
         // With one site or none there is nothing to choose, so the lookup is disabled.
-        lkpUretimYeri.Enabled = secili.Count > 1;
+        lkpUretimYeri.Enabled = uretimYerleri.Count > 1;
     }
 
     private async Task YukleAsync()
@@ -204,8 +204,8 @@ public class UretimBekleyenForm : XtraForm
     private void Suz(Suzgec s)
     {
         _suzgec = s;
-        foreach (var (btn, ad) in new[] { (btnTumu, Suzgec.Tumu), (btnSatistan, Suzgec.Satistan), (btnSiparisten, Suzgec.Siparisten) })
-            Gorunum.Boya(btn, ad == s ? SeciliRenk : PasifRenk, btn.Appearance.Font);
+        foreach (var (btn, suzgec) in new[] { (btnTumu, Suzgec.Tumu), (btnSatistan, Suzgec.Satistan), (btnSiparisten, Suzgec.Siparisten) })
+            Gorunum.Boya(btn, suzgec == s ? SeciliRenk : PasifRenk, btn.Appearance.Font);
         Goster();
     }
 

@@ -307,7 +307,7 @@ public class UretimListesiForm : XtraForm
             _satirlar[fis.Id] = satirlar;
 
             // await sırasında odak başka fişe geçtiyse, az önce gelen satırları gösterme.
-            if (gvFis.GetFocusedRow() is not UretimFisiOzet del || del.Id != fis.Id)
+            if (gvFis.GetFocusedRow() is not UretimFisiOzet odaktaki || odaktaki.Id != fis.Id)
                 return;
         }
 

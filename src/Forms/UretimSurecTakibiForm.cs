@@ -243,7 +243,7 @@ namespace WelbeVan.Forms
 
         private async Task LokasyonlariYukleAsync()
         {
-            var liste = new List<Lokasyon> { new Lokasyon { Id = 0, Ad = "(Tüm lokasyonlar)" } };
+            var liste = new List<Lokasyon> { new Lokasyon { Id = TumLokasyonlar, Ad = "(Tüm lokasyonlar)" } };
             try
             {
                 liste.AddRange(await _istasyon.LokasyonListesiAsync());
@@ -273,13 +273,13 @@ namespace WelbeVan.Forms
             if (!_hazir) return;
 
             // Ters aralık sessizce düzeltilir.
-            if (dtBaslangic.EditValue is DateTime b1 && dtBitis.EditValue is DateTime b2 && b1 > b2)
+            if (dtBaslangic.EditValue is DateTime baslangic && dtBitis.EditValue is DateTime bitis && baslangic > bitis)
             {
                 _hazir = false;
                 // The edited side wins: a start moved past the end drags the end to it, and an end
                 // moved before the start drags the start back.
-                if (baslangicDegisti) dtBitis.EditValue = b1;
-                else dtBaslangic.EditValue = b2;
+                if (baslangicDegisti) dtBitis.EditValue = baslangic;
+                else dtBaslangic.EditValue = bitis;
                 _hazir = true;
             }
             await SurecleriYukleAsync();
@@ -628,9 +628,9 @@ namespace WelbeVan.Forms
             rgAsama.Properties.Appearance.Options.UseFont = true;
             rgAsama.Properties.Columns = 3;
             rgAsama.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
-                new DevExpress.XtraEditors.Controls.RadioGroupItem(1L, "Açık emirler"),
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(AcikEmirler, "Açık emirler"),
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(2L, "Tamamlanan"),
-                new DevExpress.XtraEditors.Controls.RadioGroupItem(0L, "Tümü")});
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(TumAsamalar, "Tümü")});
             rgAsama.Size = new Size(450, 44);
             rgAsama.TabIndex = 6;
             //

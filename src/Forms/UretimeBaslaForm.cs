@@ -113,15 +113,15 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
     /// <summary>Alt durum çubuğu: personel, lokasyon, istasyon (PC_AD), sunucu/veritabanı, sürüm, tarih. Boş değerler "-" gösterilir.</summary>
     private void DurumCubugunuDoldur()
     {
-        durumPersonel.Caption = Ata(AppState.Kullanici?.ToString());
-        durumLokasyon.Caption = Ata(_config.VarsayilanLokasyonAdi);
+        durumPersonel.Caption = BosIseTire(AppState.Kullanici?.ToString());
+        durumLokasyon.Caption = BosIseTire(_config.VarsayilanLokasyonAdi);
         // When the station is not set up, the PC name is not shown, since it would not be
         // meaningful.
-        durumIstasyon.Caption = _config.IstasyonAyarlandiMi ? Ata(_config.KodPcAdi) : "İstasyon ayarlanmamış";
+        durumIstasyon.Caption = _config.IstasyonAyarlandiMi ? BosIseTire(_config.KodPcAdi) : "İstasyon ayarlanmamış";
         try
         {
             var csb = new Microsoft.Data.SqlClient.SqlConnectionStringBuilder(_config.ConnectionString);
-            durumVeritabani.Caption = Ata(csb.DataSource) + " / " + Ata(csb.InitialCatalog);
+            durumVeritabani.Caption = BosIseTire(csb.DataSource) + " / " + BosIseTire(csb.InitialCatalog);
         }
         catch (ArgumentException hata)
         {
@@ -406,7 +406,7 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
     // ========================================================================
 
     /// <summary>Hızlı tuş panelinde gösterilecek reçeteler, tanımlı sırayla. Tuş yoksa (hiç tanımlanmamışsa) hepsi gösterilir.</summary>
-    private List<ReceteOzet> TusRecetelari()
+    private List<ReceteOzet> TusReceteleri()
     {
         // With no quick keys defined, every active recipe is shown.
         if (_tusAyari.Tuslar.Count == 0) return _receteler;
@@ -429,7 +429,7 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
     private void GruplariKur()
     {
         pnlGruplar.Controls.Clear();
-        var burada = TusRecetelari().Select(GrupId).Where(g => g.HasValue).Select(g => g!.Value).Distinct().ToList();
+        var burada = TusReceteleri().Select(GrupId).Where(g => g.HasValue).Select(g => g!.Value).Distinct().ToList();
         // Önce ayardaki sırayla gruplar, sonra ayarda olmayanlar
         var sirali = _tusAyari.Gruplar.OrderBy(g => g.Sira).Select(g => g.GrupId).Where(burada.Contains).ToList();
         sirali.AddRange(burada.Where(g => !sirali.Contains(g)));
@@ -499,7 +499,7 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
     private void UrunleriKur()
     {
         // Seçili kategori yoksa (Tümü) tüm tuşlar, varsa yalnız o kategoridekiler
-        var goruntulenecek = TusRecetelari().Where(r => _seciliGrup == null || GrupId(r) == _seciliGrup.Value).ToList();
+        var goruntulenecek = TusReceteleri().Where(r => _seciliGrup == null || GrupId(r) == _seciliGrup.Value).ToList();
 
         tileUrunler.BeginUpdate();
         try
@@ -619,10 +619,10 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
         {
             var kutu = tileUrunler.LogicalToDeviceUnits(84); // 84 logical, DPI'a göre ölçekli
             var carpan = (double)kutu / ham.Width;
-            var boyutluk = Math.Min(carpan, (double)kutu / ham.Height); // kareye sığdır
+            var olcek = Math.Min(carpan, (double)kutu / ham.Height); // kareye sığdır
             // The image is scaled to fit an 84-unit square while keeping its aspect ratio. For
             // example, 200x100 scales by 0.42 to 84x42.
-            sonuc = new System.Drawing.Bitmap(ham, Math.Max(1, (int)(ham.Width * boyutluk)), Math.Max(1, (int)(ham.Height * boyutluk)));
+            sonuc = new System.Drawing.Bitmap(ham, Math.Max(1, (int)(ham.Width * olcek)), Math.Max(1, (int)(ham.Height * olcek)));
         }
         _resimler[stokId] = sonuc;
         return sonuc;
@@ -721,17 +721,17 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
             Uyar("Geri alınacak ekleme yok.");
             return;
         }
-        var tick = satir.Tartimlar[^1];
-        var miktarYazisi = satir.Tartili ? Sayi.Kg(tick) + " kg" : Sayi.Yaz(tick, 3) + " " + satir.Birim;
+        var sonTartim = satir.Tartimlar[^1];
+        var miktarYazisi = satir.Tartili ? Sayi.Kg(sonTartim) + " kg" : Sayi.Yaz(sonTartim, 3) + " " + satir.Birim;
         SatiraGit(satir);
         // Undoing a weighed entry needs permission. Undoing a count entry does not.
         if (satir.Tartili && !Yetki.Iste(this, YetkiIslemi.TartimGeriAl, $"{satir.Urun}: son tartım {miktarYazisi} geri alınacak (satırda {satir.Tartimlar.Count} tartım).")) return;
         satir.Tartimlar.RemoveAt(satir.Tartimlar.Count - 1);
         // The amount is clamped at zero, because after a manual change Miktar can be smaller than
         // the last entry.
-        satir.Miktar = Math.Max(0m, satir.Miktar - tick);
+        satir.Miktar = Math.Max(0m, satir.Miktar - sonTartim);
         if (_eklemeler.Count > 0 && _eklemeler.Peek() == satir.Id) _eklemeler.Pop();
-        Log.Bilgi("UretimeBasla", "Son ekleme geri alındı", new { satir.Id, satir.Urun, Adet = tick, satir.Tartili, satir.Miktar, satir.Hedef, personel = AppState.Kullanici?.Cari });
+        Log.Bilgi("UretimeBasla", "Son ekleme geri alındı", new { satir.Id, satir.Urun, Adet = sonTartim, satir.Tartili, satir.Miktar, satir.Hedef, personel = AppState.Kullanici?.Cari });
         // A target row stays in the list even at zero, so its target is not lost. A row without a
         // target is removed when it reaches zero.
         var sifir = satir.Hedef == null && satir.Miktar <= 0m;
@@ -1247,7 +1247,7 @@ internal sealed partial class UretimeBaslaForm : DevExpress.XtraEditors.XtraForm
     }
 
     /// <summary>Boş değer yerine "-", dolu değer kırpılmış.</summary>
-    internal static string Ata(string? s) => string.IsNullOrWhiteSpace(s) ? "-" : s.Trim();
+    internal static string BosIseTire(string? s) => string.IsNullOrWhiteSpace(s) ? "-" : s.Trim();
 
     /// <summary>Satırın tartılı olmasına göre kg ya da adet biçimi.</summary>
     internal static string MiktarYaz(UretimSatiri s, decimal d) => s.Tartili ? Sayi.Kg(d) : Sayi.Yaz(d, 3);
