@@ -80,7 +80,7 @@ internal static class Program
 
         // Disposed when Main returns, so the registration lasts for the whole Application.Run of
         // the login window.
-        using var _bildirimKaydi = BildirimDenetci.ProgramKaydi();
+        using var bildirimKaydi = BildirimDenetci.ProgramKaydi();
 
         // Yakalanmamış tüm hatalar (UI + arka plan thread + gözlenmemiş task) log'a düşer
         Application.ThreadException += (_, e) =>

@@ -65,7 +65,7 @@ public sealed class UretimSurec
     /// Only stage ids 1 and 2 get a marker; any other id shows the plain stage name.
     /// </summary>
     public string AsamaGosterim =>
-        AsamaId switch { 1 => "● " + Asama, 2 => "✔ " + Asama, _ => Asama };
+        AsamaId switch { UretimAsamasi.EmirVerildi => "● " + Asama, UretimAsamasi.Tamamlandi => "✔ " + Asama, _ => Asama };
     public string MamulKod { get; init; } = "";
     public string MamulAd { get; init; } = "";
     public string Birim { get; init; } = "";
@@ -79,7 +79,7 @@ public sealed class UretimSurec
     /// <summary>Üretim fişi id'si.</summary>
     public long? FisId { get; init; }
     /// <summary>Açık emir mi — bekleme süresi yalnız bunlar için sayılır.</summary>
-    public bool AcikEmir => AsamaId == 1;
+    public bool AcikEmir => AsamaId == UretimAsamasi.EmirVerildi;
     /// <summary>Açık emirde geçen süre — her okumada yeniden hesaplanır.</summary>
     public double BeklemeDakika => AcikEmir ? Math.Max(0, (DateTime.Now - Tarih).TotalMinutes) : 0;
     /// <summary>Açık emirde geçen bekleme süresi gösterimi ("2 gün 5 sa", "35 dk").</summary>

@@ -74,11 +74,11 @@ public static class GuncellemeService
         zaman.CancelAfter(TimeSpan.FromSeconds(20));
 
         // Önbelleğe takılmasın diye sorguya zaman damgası eklenir.
-        var kokSaat = new UriBuilder(JsonAdresi(adres))
+        var istekAdresi = new UriBuilder(JsonAdresi(adres))
         {
             Query = "t=" + DateTime.UtcNow.Ticks,
         };
-        var metin = await Http.GetStringAsync(kokSaat.Uri, zaman.Token);
+        var metin = await Http.GetStringAsync(istekAdresi.Uri, zaman.Token);
         metin = metin.TrimStart('\uFEFF');   // BOM bazı araçlardan kaçıyor
         var bilgi = JsonSerializer.Deserialize<SurumBilgisi>(metin)
                     ?? throw new InvalidDataException("surum.json boş.");

@@ -22,11 +22,8 @@ public sealed class TeraziService : IDisposable
 
     public void Ac()
     {
-        var baglanti = _ayar.SeriPort;
-        var hiz = _ayar.BaudRate;
         // An unrecognised Parity name falls back to None instead of throwing.
         var parity = Enum.TryParse<Parity>(_ayar.Parity, true, out var p) ? p : Parity.None;
-        var dataBits = _ayar.DataBits;
         // Any StopBits text other than "1.5" or "2" is treated as one stop bit.
         var stopBits = _ayar.StopBits switch
         {
@@ -35,7 +32,7 @@ public sealed class TeraziService : IDisposable
             _ => StopBits.One,
         };
 
-        _port = new SerialPort(baglanti, hiz, parity, dataBits, stopBits)
+        _port = new SerialPort(_ayar.SeriPort, _ayar.BaudRate, parity, _ayar.DataBits, stopBits)
         {
             Encoding = Encoding.ASCII,
             ReadTimeout = 500,

@@ -282,17 +282,17 @@ ORDER BY S.TERMIN_TARIHI, S.BELGENO",
             {
                 // The three parts always sum to the location's total need, which is then split
                 // between the production site and the outlets.
-                var (gv, id, @if) = Ayir(d, sipariseGore);
-                var toplam = gv + id + @if;
-                s.Satistan += gv;
-                s.Siparisten += id;
-                s.MinSeviyeden += @if;
+                var (satistan, siparisten, minden) = Ayir(d, sipariseGore);
+                var toplam = satistan + siparisten + minden;
+                s.Satistan += satistan;
+                s.Siparisten += siparisten;
+                s.MinSeviyeden += minden;
                 // Outside order-based mode, the unapproved and unaccepted amounts are capped at
                 // the order share actually counted. With stock 7 and an order of 5, only 0 counts,
                 // so no unapproved amount is added.
-                s.OnaysizSiparis += sipariseGore ? d.SiparisOnaysiz : Math.Min(id, d.SiparisOnaysiz);
-                s.KabulsuzSiparis += sipariseGore ? d.SiparisKabulsuz : Math.Min(id, d.SiparisKabulsuz);
-                s.OnaysizKabulsuzSiparis += sipariseGore ? d.SiparisOnaysizKabulsuz : Math.Min(id, d.SiparisOnaysizKabulsuz);
+                s.OnaysizSiparis += sipariseGore ? d.SiparisOnaysiz : Math.Min(siparisten, d.SiparisOnaysiz);
+                s.KabulsuzSiparis += sipariseGore ? d.SiparisKabulsuz : Math.Min(siparisten, d.SiparisKabulsuz);
+                s.OnaysizKabulsuzSiparis += sipariseGore ? d.SiparisOnaysizKabulsuz : Math.Min(siparisten, d.SiparisOnaysizKabulsuz);
                 // The earliest due date is taken only from rows that have an open order, so a row
                 // with only minimum-level need does not set it.
                 if (d.Siparis > 0 && d.Termin is { } t && (s.EnYakinTermin is null || t < s.EnYakinTermin))
@@ -310,7 +310,7 @@ ORDER BY S.TERMIN_TARIHI, S.BELGENO",
                     b.SubeIhtiyaci += toplam;
                     // This collects the outlets' order share. In order-based mode that share is
                     // excluded from what can be shipped from surplus.
-                    siparistenSevk += id;
+                    siparistenSevk += siparisten;
                 }
                 // The production site always gets a breakdown line, even with zero need, so its
                 // stock and surplus stay visible. Outlets appear only when they need something.
@@ -326,7 +326,7 @@ ORDER BY S.TERMIN_TARIHI, S.BELGENO",
                         Termin = d.Siparis > 0 ? d.Termin : null,
                         MinSeviye = d.MinSeviye,
                         Ihtiyac = toplam,
-                        Aciklama = Aciklama(gv, id, @if, sipariseGore, d.LokasyonId == uretimYeri ? b.MerkezFazlasi : 0)
+                        Aciklama = Aciklama(satistan, siparisten, minden, sipariseGore, d.LokasyonId == uretimYeri ? b.MerkezFazlasi : 0)
                     });
                     foreach (var sp in siparislerBirlesik[(d.LokasyonId, d.StokId)])
                         s.Dokum.Add(new IhtiyacDokumu
@@ -435,10 +435,10 @@ ORDER BY S.TERMIN_TARIHI, S.BELGENO",
 
         // Seviye: bir girdi, onu kullanan ürünlerin bir alt seviyesindedir.
         for (var tur = 0; tur < 10; tur++)
-            foreach (var (parcaId, ligListe) in kaynaklar)
+            foreach (var (parcaId, kaynakListesi) in kaynaklar)
                 baglamlar[parcaId].Satir.Seviye = Math.Max(
                     baglamlar[parcaId].Satir.Seviye,
-                    ligListe.Max(lg => baglamlar[lg.Hedef].Satir.Seviye) + 1);
+                    kaynakListesi.Max(k => baglamlar[k.Hedef].Satir.Seviye) + 1);
 
         // Items with a recipe come first, then those that need production, then by earliest due
         // date, with no due date last, and finally by name.

@@ -81,7 +81,7 @@ public sealed class UretimSurecService : IUretimSurecService
                     Lokasyon = lokasyon,
                     Asama = asama,
                     // Aşama 1 seçiliyken tarih süzülmez.
-                    TarihSuzulsun = asama != 1
+                    TarihSuzulsun = asama != UretimAsamasi.EmirVerildi
                 },
                 commandTimeout: _fabrika.KomutZamanAsimi)
                 .ToList();

@@ -85,17 +85,17 @@ public static class UrunResimService
 
                 string yol = ResimYolu(kaynak.StokId);
                 long damgaTicks = kaynak.Tarih?.Ticks ?? 0;
-                bool var = File.Exists(yol);
+                bool dosyaVar = File.Exists(yol);
 
                 // El ile koyulmuş olan dokunulmaz.
-                if (var && !kayit.ContainsKey(kaynak.StokId))
+                if (dosyaVar && !kayit.ContainsKey(kaynak.StokId))
                 {
                     elleKorunan++;
                     continue;
                 }
 
                 // Değişmemiş olan yeniden indirilmez.
-                if (var && kayit[kaynak.StokId] == damgaTicks)
+                if (dosyaVar && kayit[kaynak.StokId] == damgaTicks)
                 {
                     ayni++;
                     continue;
@@ -115,7 +115,7 @@ public static class UrunResimService
                     // The stamp is only recorded after the file is written, so a failed or empty
                     // download is retried next run.
                     kayit[kaynak.StokId] = damgaTicks;
-                    if (var)
+                    if (dosyaVar)
                     {
                         guncellenen++;
                     }
