@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid
         public const int InvalidRowHandle = int.MinValue;
         internal readonly TabloDenetimi Tablo;
         internal readonly DevExpress.XtraEditors.TextEdit AramaKutusu = new() { Dock = DockStyle.Top, Visible = false, Height = 30 };
-        internal readonly Label Alt = new() { Dock = DockStyle.Bottom, Visible = false, Height = 26, TextAlign = ContentAlignment.MiddleLeft, BackColor = Color.FromArgb(245, 245, 245) };
+        internal readonly Label Alt = new() { Dock = DockStyle.Bottom, Visible = false, Height = 26, TextAlign = ContentAlignment.MiddleLeft, BackColor = DevExpress.XtraEditors.XtraForm.Zemin };
         private object? _kaynak;
         private BaseView? _gorunum;
 

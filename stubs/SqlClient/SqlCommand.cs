@@ -34,7 +34,7 @@ public sealed class SqlCommand : DbCommand
     public override void Cancel() => _ic.Cancel();
     public override void Prepare() { }
 
-    private NpgsqlConnection Baglanti =>
+    private NpgsqlConnection IcBaglanti =>
         _baglanti?.Ic ?? throw new InvalidOperationException("ExecuteReader requires an open and available Connection.");
 
     public override int ExecuteNonQuery()
@@ -52,7 +52,7 @@ public sealed class SqlCommand : DbCommand
 
     protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior)
     {
-        _ic.Connection = Baglanti;
+        _ic.Connection = IcBaglanti;
         _ic.CommandType = CommandType.Text;
         // T-SQL'de bit sayıdır: C# bool parametreleri 0/1 olarak gider.
         foreach (NpgsqlParameter p in _ic.Parameters)
@@ -108,14 +108,14 @@ public sealed class SqlCommand : DbCommand
 
     private object? Tek(string sql, string ad)
     {
-        using var k = new NpgsqlCommand(sql, Baglanti);
+        using var k = new NpgsqlCommand(sql, IcBaglanti);
         k.Parameters.AddWithValue("ad", ad.ToLowerInvariant());
         return k.ExecuteScalar();
     }
 
     private void Calistir(string sql, params (string Ad, object Deger)[] parametreler)
     {
-        using var k = new NpgsqlCommand(sql, Baglanti);
+        using var k = new NpgsqlCommand(sql, IcBaglanti);
         foreach (var (ad, deger) in parametreler) k.Parameters.AddWithValue(ad, deger);
         k.ExecuteNonQuery();
     }
@@ -124,7 +124,7 @@ public sealed class SqlCommand : DbCommand
 
     private T Islemde<T>(Func<T> yap)
     {
-        var kendi = _baglanti!.Islem is null ? Baglanti.BeginTransaction() : null;
+        var kendi = _baglanti!.Islem is null ? IcBaglanti.BeginTransaction() : null;
         try
         {
             var sonuc = yap();
@@ -210,7 +210,7 @@ public sealed class SqlCommand : DbCommand
             var ds = new DataSet();
             foreach (var imlec in imlecler)
             {
-                using var f = new NpgsqlCommand($"FETCH ALL FROM \"{imlec.Replace("\"", "\"\"")}\"", Baglanti);
+                using var f = new NpgsqlCommand($"FETCH ALL FROM \"{imlec.Replace("\"", "\"\"")}\"", IcBaglanti);
                 using var r = f.ExecuteReader();
                 var tablo = new DataTable();
                 for (int k = 0; k < r.FieldCount; k++)

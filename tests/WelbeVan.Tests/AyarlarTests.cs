@@ -103,10 +103,7 @@ public class AyarlarTests : IDisposable
     /// <summary>Formu açar, listeler, hızlı tuşlar ve lokasyonlar yüklenene dek bekler.</summary>
     private static AyarlarForm Ac(IConfigService ayarlar)
     {
-        var denetim = new Control();
-        denetim.CreateControl();
-        typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, denetim);
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        UretimeBaslaTests.FormBaglaminiKur();
         var form = new AyarlarForm(ayarlar);
         form.Show();
         Bekle(() => Alan<bool>(form, "_listelerYuklendi") && Alan<bool>(Alan<LokasyonlarPaneli>(form, "lokasyonlarPaneli"), "_yuklendi")

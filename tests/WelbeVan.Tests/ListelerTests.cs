@@ -135,7 +135,6 @@ public class ListelerTests
         Assert.Equal(beklenen, new UretimIhtiyaci { OnaysizSiparis = 30, KabulsuzSiparis = 20, OnaysizKabulsuzSiparis = 10 }
             .EngelliSiparis(onaysizIzni, kabulsuzIzni));
 
-    /// <summary>Ekranı açar ve ilk yüklemesinin bitmesini bekler.</summary>
     [Fact]
     public void Bant_panosu_yenilenemeyince_hatayi_sonraki_saniyelerde_de_gosterir()
     {
@@ -151,6 +150,7 @@ public class ListelerTests
         Assert.StartsWith("✖ Yenilenemedi", altBaslik.Text);
     }
 
+    /// <summary>Ekranı açar ve ilk yüklemesinin bitmesini bekler.</summary>
     private static T Ac<T>(T form) where T : Form
     {
         form.Show();

@@ -110,7 +110,7 @@ public class OrtakDiyalogTests : IDisposable
     /// İşi çalıştırırken açılan pencereleri sırayla sürer. Adım "Form:alan" düğmeye tıklar,
     /// "Form:alan=metin" kutuya yazar.
     /// </summary>
-    private static T Sur<T>(string adimlar, Func<T> is_)
+    private static T Sur<T>(string adimlar, Func<T> islem)
     {
         var kuyruk = new Queue<string>(adimlar.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
         using var zamanlayici = new System.Windows.Forms.Timer { Interval = 50 };
@@ -126,7 +126,7 @@ public class OrtakDiyalogTests : IDisposable
             else form.BeginInvoke((Action)(() => Tikla(Alan<Control>(form, parca[1]))));
         };
         zamanlayici.Start();
-        var sonuc = is_();
+        var sonuc = islem();
         Assert.Empty(kuyruk);
         return sonuc;
     }
